@@ -283,6 +283,10 @@ namespace PDFSuperToolkit
             }
         }
 
+        private int CheckIfPasswordProtected(int intErrorCode) { throw new NotImplementedException(); }
+
+        private int EncryptedOrEncrypDocumentCheck(int intErrorCode) { throw new NotImplementedException(); }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -439,31 +439,31 @@ namespace PDFSuperToolkit
 
         private void accordionControlElementPDFtoExcel_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmPDF2EXCEL();
+            var frmClass = new frmPDFtoExcel();
             frmClass.ShowDialog();
         }
 
         private void accordionControlElementPDFtoHTML_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmPDF2HTML();
+            var frmClass = new frmPDFtoHtml();
             frmClass.ShowDialog();
         }
 
         private void accordionControlElementPDFtoPPTX_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmPDF2PPTX();
+            var frmClass = new frmPDFtoPPTX();
             frmClass.ShowDialog();
         }
 
         private void accordionControlElementPDFtoTxt_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmPDF2TXT();
+            var frmClass = new frmPDFtoTxt();
             frmClass.ShowDialog();
         }
 
         private void accordionControlElementPDFtoEPUB_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmPDF2EPUB();
+            var frmClass = new frmPDFtoEPUB();
             frmClass.ShowDialog();
         }
 
@@ -625,7 +625,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void accordionControlElementBatchConvertFromPDF_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmBatchConvertFromPDF();
+            var frmClass = new frmConvertFromPDF();
             frmClass.ShowDialog();
         }
 
@@ -634,7 +634,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void accordionControlElementBatchConvertToPDF_Click(object sender, EventArgs e)
         {
-            var frmClass = new frmBatchConvertToPDF();
+            var frmClass = new frmConvertToPDF();
             frmClass.ShowDialog();
         }
 

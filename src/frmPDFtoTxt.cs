@@ -17,6 +17,9 @@ namespace PDFSuperToolkit {
         private string mstrOpenPassword;
         private BackgroundWorker backgroundWorker1;
         private bool mblnErrorOccurred;
+        private string gstrDebenuKey = "";
+        private string gstrAppStartupPath = Application.StartupPath;
+        private string gstrAppLocalData = Path.GetTempPath();
 
         public frmPDFtoTxt() {
             InitializeComponent();

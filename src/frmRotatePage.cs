@@ -32,6 +32,13 @@ namespace PDFSuperToolkit
 		private DevExpress.XtraEditors.RadioGroup rgPageRange;
 		private DevExpress.XtraEditors.RadioGroup rgRotateAngle;
 		private DevExpress.XtraEditors.MarqueeProgressBarControl progressBar;
+		private bool m_blnSearchSubFoldersForPDFFiles = false;
+		private bool m_blnOpenTargetFolderWhenFinished = false;
+		private bool m_blnOverrideExistingFile = false;
+		private bool mblnSucceeded = false;
+		private string m_strPasswords = "";
+		private SaveFileDialog sfdSaveAsPDF = new SaveFileDialog();
+		private System.Diagnostics.FileVersionInfo m_prdtInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmRotatePage).Assembly.Location);
 
 		public frmRotatePage()
 		{

@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public class ReadPDFPages
+    {
+    }
+}

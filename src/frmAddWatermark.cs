@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmAddWatermark : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

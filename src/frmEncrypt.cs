@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmEncrypt : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

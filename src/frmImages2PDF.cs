@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmImages2PDF : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmMergePDF : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmModifyProperties : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

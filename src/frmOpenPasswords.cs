@@ -1,0 +1,7 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmOpenPasswords : DevExpress.XtraEditors.XtraForm
+    {
+        public bool mblnRetainDocumentSecurity;
+    }
+}

@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmPDF2WORD : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

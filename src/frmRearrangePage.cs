@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmRearrangePage : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

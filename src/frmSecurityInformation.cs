@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmSecurityInformation : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PDFSuperToolkit
+{
+    public partial class frmSplitPDF : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}
