@@ -7,7 +7,6 @@
 // 1 millimetres, 2 inches. SetOrigin: 0 bottom-left, 1 top-left of the media box. CropPage(left, top, width,
 // height) gives the crop box's top-left corner from that origin, so with origin 1 the left/top values are the
 // left/top margins, and width/height (page size less both margins) leave the right/bottom margins.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using PdfSharp.Drawing;
