@@ -11,13 +11,11 @@ using DevExpress.XtraBars;
 using DevExpress.Skins;
 using Aspose.Pdf;
 using System.Security;
-using Aspose.Pdf.Facades;
 using System.Drawing.Drawing2D;
 using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
 using Aspose.Pdf.Text;
 using Aspose.Words;
-using HtmlLoadOptions = Aspose.Pdf.HtmlLoadOptions;
 
 namespace PDFSuperToolkit
 {

@@ -218,9 +218,9 @@ namespace PDFSuperToolkit
                     return false;
 
                 default:
-                    txtPageCount.Text = mPL.PageCount.ToString();
+                    txtPageCount.Text = mPL.PageCount().ToString();
                     spePageFrom.EditValue = 1;
-                    spePageTo.EditValue = mPL.PageCount;
+                    spePageTo.EditValue = mPL.PageCount();
                     break;
             }
 

@@ -38,6 +38,7 @@ namespace PDFSuperToolkit
 		private bool mblnSucceeded = false;
 		private string m_strPasswords = "";
 		private SaveFileDialog sfdSaveAsPDF = new SaveFileDialog();
+		private string GetDebenuPDFLibraryDLLErrorMessage(int intErrorCode) { return mPL.GetErrorText(intErrorCode); }
 		private System.Diagnostics.FileVersionInfo m_prdtInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmRotatePage).Assembly.Location);
 
 		public frmRotatePage()

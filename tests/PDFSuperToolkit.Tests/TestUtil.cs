@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using UglyToad.PdfPig;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PDFSuperToolkit.Tests
+{
+    /// <summary>
+    /// Runs test code on a WinForms thread, answers the dialogs it opens, makes small PDFs and reads them back.
+    /// </summary>
+    public static class TestUtil
+    {
+        static TestUtil()
+        {
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
+
+        /// <summary>The texts of the message boxes shown (and closed) since the last Ui call began.</summary>
+        public static List<string> Messages = new List<string>();
+
+        /// <summary>Called for each other dialog that opens; it fills and closes the dialog. Unset: the dialog is cancelled.</summary>
+        public static Action<Form> OnDialog;
+
+        /// <summary>Runs the action on a new STA thread with a WinForms synchronisation context, closing message boxes.</summary>
+        public static void Ui(Action action)
+        {
+            Messages = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                var handled = new HashSet<Form>();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.Modal || handled.Contains(form)) continue;
+                        handled.Add(form);
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            Messages.Add(Convert.ToString(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form)));
+                            form.Close();
+                        }
+                        else if (OnDialog != null) OnDialog(form);
+                        else form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+                try { action(); }
+                catch (Exception ex) { error = ex; }
+                finally { timer.Dispose(); OnDialog = null; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>Pumps the message loop until the condition holds (or the time is up).</summary>
+        public static bool WaitFor(Func<bool> condition, int intTimeoutMs = 60000)
+        {
+            DateTime dtEnd = DateTime.Now.AddMilliseconds(intTimeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > dtEnd) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>Pumps the message loop until the form's background worker has finished.</summary>
+        public static void WaitForWorker(Form form, string strWorker = "backgroundWorker1")
+        {
+            var worker = (System.ComponentModel.BackgroundWorker)form.GetType().GetField(strWorker, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            WaitFor(() => !worker.IsBusy);
+            WaitFor(() => false, 300);
+        }
+
+        public static T Get<T>(object obj, string strName)
+        {
+            return (T)obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(obj);
+        }
+
+        public static object Call(object obj, string strMethod, params object[] args)
+        {
+            try { return obj.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(obj, args); }
+            catch (TargetInvocationException ex) { ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+        }
+
+        /// <summary>Clicks the named button of the form.</summary>
+        public static void Click(object form, string strButton)
+        {
+            Call(Get<Button>(form, strButton), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>A new empty folder for one test.</summary>
+        public static string NewFolder()
+        {
+            string strFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pst-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(strFolder);
+            return strFolder;
+        }
+
+        /// <summary>Writes a PDF with one A4 page per text, each page showing its text; protected when a password is given.</summary>
+        public static string MakePdf(string strFile, string[] pageTexts, string strUserPassword = null, string strOwnerPassword = null)
+        {
+            using (var document = new PdfSharp.Pdf.PdfDocument())
+            {
+                foreach (string strText in pageTexts)
+                {
+                    PdfPage page = document.AddPage();
+                    using (XGraphics gfx = XGraphics.FromPdfPage(page))
+                        gfx.DrawString(strText, new XFont("Arial", 14), XBrushes.Black, new XPoint(72, 100));
+                }
+                if (strUserPassword != null || strOwnerPassword != null)
+                {
+                    document.SecuritySettings.UserPassword = strUserPassword;
+                    document.SecuritySettings.OwnerPassword = strOwnerPassword ?? strUserPassword;
+                }
+                document.Save(strFile);
+            }
+            return strFile;
+        }
+
+        /// <summary>The text of each page of the PDF, read with PdfPig.</summary>
+        public static List<string> PageTexts(string strFile, string strPassword = null)
+        {
+            var options = new ParsingOptions { Password = strPassword };
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(strFile, options))
+                return document.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))).ToList();
+        }
+    }
+}
