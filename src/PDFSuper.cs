@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace PDFSuperToolkit
 {
@@ -18,6 +22,29 @@ namespace PDFSuperToolkit
         public static bool DocumentHasSecuritySettings(string strPDFFile) { throw new NotImplementedException(); }
 
         public static void DoExternalConvertPDFtoEPUB(string strPDFFile, string strEPUBFile, string strPassword) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// Open the PDF with PDFsharp. When it needs a password and none is given, ask for it (frmOpenPassword);
+        /// answer null, after saying why, when the password is wrong or the user cancels.
+        /// </summary>
+        public static PdfDocument DoOpenPDFDocument(string strPDFFile, ref string strPassword, PdfDocumentOpenMode mode)
+        {
+            try
+            {
+                return PdfReader.Open(strPDFFile, strPassword ?? "", mode);
+            }
+            catch (PdfReaderException) when (string.IsNullOrEmpty(strPassword)) { }
+            catch (PdfReaderException ex)
+            {
+                XtraMessageBox.Show("The password is incorrect. " + ex.Message, "Invalid Password", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+            frmOpenPassword frmPassword = new frmOpenPassword();
+            if (frmPassword.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(frmPassword.txtConfirmPassword.Text))
+                return null;
+            strPassword = frmPassword.txtConfirmPassword.Text;
+            return DoOpenPDFDocument(strPDFFile, ref strPassword, mode);
+        }
 
         /// <summary>
         /// Render the pages intFirstPage..intLastPage with pdftoppm at intDPI into strOutputPrefix-N.ext
