@@ -32,6 +32,14 @@ namespace PDFSuperToolkit
 		private DevExpress.XtraEditors.RadioGroup rgPageRange;
 		private DevExpress.XtraEditors.RadioGroup rgRotateAngle;
 		private DevExpress.XtraEditors.MarqueeProgressBarControl progressBar;
+		private bool m_blnSearchSubFoldersForPDFFiles = false;
+		private bool m_blnOpenTargetFolderWhenFinished = false;
+		private bool m_blnOverrideExistingFile = false;
+		private bool mblnSucceeded = false;
+		private string m_strPasswords = "";
+		private SaveFileDialog sfdSaveAsPDF = new SaveFileDialog();
+		private string GetDebenuPDFLibraryDLLErrorMessage(int intErrorCode) { return mPL.GetErrorText(intErrorCode); }
+		private System.Diagnostics.FileVersionInfo m_prdtInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmRotatePage).Assembly.Location);
 
 		public frmRotatePage()
 		{
