@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PdfSharp.Pdf;
@@ -17,11 +19,86 @@ namespace PDFSuperToolkit
         public static string gstrAppData = Path.Combine(Path.GetTempPath(), "PDFSuperToolkit") + Path.DirectorySeparatorChar;
         public static string DefaultOutputDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar;
 
-        public static bool FileAccessIsUnrestricted() { throw new NotImplementedException(); }
+        /// <summary>
+        /// True while the program's licence (or trial) is in force.
+        /// </summary>
+        public static bool FileAccessIsUnrestricted() { return globals.intErrorCode == 0; }
 
-        public static bool DocumentHasSecuritySettings(string strPDFFile) { throw new NotImplementedException(); }
+        /// <summary>
+        /// True when the PDF is encrypted (has a user or an owner password).
+        /// </summary>
+        public static bool DocumentHasSecuritySettings(string strPDFFile)
+        {
+            try
+            {
+                using (UglyToad.PdfPig.PdfDocument document = UglyToad.PdfPig.PdfDocument.Open(strPDFFile))
+                    return document.IsEncrypted;
+            }
+            catch (UglyToad.PdfPig.Exceptions.PdfDocumentEncryptedException) { return true; }
+        }
 
-        public static void DoExternalConvertPDFtoEPUB(string strPDFFile, string strEPUBFile, string strPassword) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Write the PDF as an EPUB 3: one XHTML chapter per page holding that page's text.
+        /// </summary>
+        public static void DoExternalConvertPDFtoEPUB(string strPDFFile, string strEPUBFile, string strPassword)
+        {
+            string strTitle = WebUtility.HtmlEncode(Path.GetFileNameWithoutExtension(strPDFFile));
+            var entries = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("mimetype", "application/epub+zip"),
+                new KeyValuePair<string, string>("META-INF/container.xml", "<?xml version=\"1.0\"?>\n<container version=\"1.0\" xmlns=\"urn:oasis:names:tc:opendocument:xmlns:container\"><rootfiles><rootfile full-path=\"OEBPS/content.opf\" media-type=\"application/oebps-package+xml\"/></rootfiles></container>") };
+            StringBuilder sbManifest = new StringBuilder(), sbSpine = new StringBuilder(), sbNav = new StringBuilder();
+            using (UglyToad.PdfPig.PdfDocument document = UglyToad.PdfPig.PdfDocument.Open(strPDFFile, new UglyToad.PdfPig.ParsingOptions { Password = strPassword ?? "" }))
+            {
+                foreach (UglyToad.PdfPig.Content.Page page in document.GetPages())
+                {
+                    string strText = UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor.ContentOrderTextExtractor.GetText(page);
+                    entries.Add(new KeyValuePair<string, string>("OEBPS/page" + page.Number + ".xhtml", XHTML("Page " + page.Number,
+                        string.Concat(strText.Split('\n').Where(l => l.Trim() != "").Select(l => "<p>" + WebUtility.HtmlEncode(l.Trim()) + "</p>\n")))));
+                    sbManifest.Append("<item id=\"page" + page.Number + "\" href=\"page" + page.Number + ".xhtml\" media-type=\"application/xhtml+xml\"/>");
+                    sbSpine.Append("<itemref idref=\"page" + page.Number + "\"/>");
+                    sbNav.Append("<li><a href=\"page" + page.Number + ".xhtml\">Page " + page.Number + "</a></li>");
+                }
+            }
+            entries.Add(new KeyValuePair<string, string>("OEBPS/nav.xhtml", XHTML(strTitle, "<nav epub:type=\"toc\"><ol>" + sbNav + "</ol></nav>")));
+            entries.Add(new KeyValuePair<string, string>("OEBPS/content.opf", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<package xmlns=\"http://www.idpf.org/2007/opf\" version=\"3.0\" unique-identifier=\"id\">" +
+                "<metadata xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><dc:identifier id=\"id\">urn:uuid:" + Guid.NewGuid() + "</dc:identifier><dc:title>" + strTitle + "</dc:title><dc:language>en</dc:language>" +
+                "<meta property=\"dcterms:modified\">" + DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ") + "</meta></metadata><manifest><item id=\"nav\" href=\"nav.xhtml\" media-type=\"application/xhtml+xml\" properties=\"nav\"/>" +
+                sbManifest + "</manifest><spine>" + sbSpine + "</spine></package>"));
+
+            // A zip of stored entries, mimetype first, as EPUB asks.
+            using (BinaryWriter bw = new BinaryWriter(File.Create(strEPUBFile)))
+            {
+                MemoryStream msCentral = new MemoryStream();
+                BinaryWriter cw = new BinaryWriter(msCentral);
+                foreach (KeyValuePair<string, string> entry in entries)
+                {
+                    byte[] name = Encoding.UTF8.GetBytes(entry.Key), data = new UTF8Encoding(false).GetBytes(entry.Value);
+                    uint crc = 0xFFFFFFFF;
+                    foreach (byte b in data)
+                    {
+                        crc ^= b;
+                        for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (0 - (crc & 1)));
+                    }
+                    int intOffset = (int)bw.BaseStream.Position;
+                    foreach (BinaryWriter w in new[] { bw, cw })
+                    {
+                        w.Write(w == bw ? 0x04034b50 : 0x02014b50);
+                        if (w == cw) w.Write((short)20);
+                        w.Write((short)20); w.Write((short)0); w.Write((short)0); w.Write(0x00210000); w.Write(~crc); w.Write(data.Length); w.Write(data.Length); w.Write((short)name.Length); w.Write((short)0);
+                        if (w == cw) { w.Write((short)0); w.Write((short)0); w.Write((short)0); w.Write(0); w.Write(intOffset); }
+                        w.Write(name);
+                    }
+                    bw.Write(data);
+                }
+                int intCentral = (int)bw.BaseStream.Position;
+                bw.Write(msCentral.ToArray());
+                bw.Write(0x06054b50); bw.Write(0); bw.Write((short)entries.Count); bw.Write((short)entries.Count); bw.Write((int)msCentral.Length); bw.Write(intCentral); bw.Write((short)0);
+            }
+        }
+
+        static string XHTML(string strTitle, string strBody)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<!DOCTYPE html>\n<html xmlns=\"http://www.w3.org/1999/xhtml\" xmlns:epub=\"http://www.idpf.org/2007/ops\"><head><title>" + strTitle + "</title></head><body>\n" + strBody + "</body></html>\n";
+        }
 
         /// <summary>
         /// Open the PDF with PDFsharp. When it needs a password and none is given, ask for it (frmOpenPassword);

@@ -156,7 +156,7 @@ namespace PDFSuperToolkit
                     CreateNoWindow = true,
                     UseShellExecute = false,
                     Arguments = " \"" + strPDFFile + "\"" + " " + "\"" + strPassword + "\"",
-                    FileName = Application.StartupPath + @"\..\dlls\" + "PDFConsoleApp.exe"
+                    FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "dlls", "PDFConsoleApp.exe")
                 };
 
                 p = System.Diagnostics.Process.Start(psi);
@@ -299,7 +299,7 @@ namespace PDFSuperToolkit
                     CreateNoWindow = true,
                     UseShellExecute = false,
                     Arguments = " \"" + strPDFFile + "\"" + " " + "\"" + strOpenPassword + "\"",
-                    FileName = Application.StartupPath + @"\..\dlls\PDFConsoleApp.exe"
+                    FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "dlls", "PDFConsoleApp.exe")
                 };
  
                 p = System.Diagnostics.Process.Start(psi);

@@ -118,9 +118,9 @@ namespace PDFSuperToolkit
 
                 if (strFolderToExtract != string.Empty)
                 {
-                    if (strFolderToExtract.Contains("\\") == true)
+                    if (strFolderToExtract.Contains(Path.DirectorySeparatorChar.ToString()) == true)
                     {
-                        strFolderToExtract = strFolderToExtract.Substring(0, strFolderToExtract.LastIndexOf("\\"));
+                        strFolderToExtract = strFolderToExtract.Substring(0, strFolderToExtract.LastIndexOf(Path.DirectorySeparatorChar));
                         frmOpenDoc.FileBrowser.RootFolder = strFolderToExtract;
                     }
                 }
@@ -132,7 +132,7 @@ namespace PDFSuperToolkit
             {
                 txtSourcePDFFile.Text = frmOpenDoc.txtSourceFile.Text;
 
-                if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") != 0)
+                if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") == 0)
                 {
                     MessageBox.Show("Unable to unlock PDFLibrary.", "PDF - PDFLibrary", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -185,7 +185,7 @@ namespace PDFSuperToolkit
 
         private bool DoCheckPasswordAndGetPageCount(string strPDFFile, string strPassword)
         {
-            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") != 0)
+            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") == 0)
             {
                 MessageBox.Show("Unable to unlock PDFLibrary.", "PDF - PDFLibrary", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -292,7 +292,7 @@ namespace PDFSuperToolkit
 
         private bool DocumentIsProtected(string strPDFFile)
         {
-            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") != 0)
+            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") == 0)
             {
                 MessageBox.Show("Unable to unlock PDFLibrary.", "PDF - PDFLibrary", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return true;
@@ -316,7 +316,7 @@ namespace PDFSuperToolkit
 
             int intRet = 0;
 
-            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") != 0)
+            if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") == 0)
             {
                 MessageBox.Show("PDFKeyCodeKeyX generation failed", "PDFKeyCode", MessageBoxButtons.OK);
                 return null;

@@ -39,11 +39,13 @@ namespace PDFSuperToolkit {
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) {
             if (txtOutputFile.Text.Substring(txtOutputFile.Text.Length - 1, 1) == ".") {
                 System.Windows.Forms.MessageBox.Show("Invalid output file name. Please type a valid filename", "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                mblnErrorOccurred = true;
             } else {
                 try {
-                    if (rgPageRange.SelectedIndex == 0) {
+                    string documentPath = rgPageRange.SelectedIndex == 0 ? txtSourcePDFFile.Text : DoExtractPDFPagesToTempFile(txtSourcePDFFile.Text, mstrOpenPassword, Convert.ToInt32(spePageFrom.Value), Convert.ToInt32(spePageTo.Value));
+                    mblnErrorOccurred = documentPath == null;
+                    if (documentPath != null) {
 
-                        string documentPath = txtSourcePDFFile.Text;
                         Document pdfDocument = new Document();
                         pdfDocument.ProcessParagraphs = true;
                         pdfDocument = new Document(System.IO.File.Open(documentPath, FileMode.Open)); 
@@ -73,6 +75,7 @@ namespace PDFSuperToolkit {
                         
                         absorber.TextSearchOptions.LimitedSearch = true;
                         absorber.TextSearchOptions.Rectangle = new Aspose.Pdf.Rectangle(100, 200, 100, 200);
+                        if (documentPath != txtSourcePDFFile.Text) File.Delete(documentPath);
                     }
                 } catch (Exception ex) {
                     System.Windows.Forms.MessageBox.Show(ex.Message, "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -258,7 +261,7 @@ namespace PDFSuperToolkit {
             if (intPageStart == 1 && intPageEnd == int.Parse(txtPageCount.Text)) {
                 strTempFile = strSourceFile;
             } else {
-                strTempFile = gstrAppLocalData + "\\" + new FileInfo(strSourceFile).Name;
+                strTempFile = Path.Combine(gstrAppLocalData, new FileInfo(strSourceFile).Name);
                 File.Delete(strTempFile);
 
                 if (mPL.ExtractPages(strSourceFile, strTempFile, strPassword, intPageStart, intPageEnd) == false) {
