@@ -12,7 +12,7 @@ namespace PDFSuperToolkit
 
         public static IWin32Window GetDialogOwner(bool blnActiveForm)
         {
-            return blnActiveForm ? Form.ActiveForm : null;
+            return blnActiveForm && Form.ActiveForm != null && !Form.ActiveForm.InvokeRequired ? Form.ActiveForm : null;
         }
     }
 }

@@ -81,7 +81,7 @@ namespace PDFSuperToolkit
                 int intRetCode = mPL.SetMeasurementUnits(1);
                 if (intRetCode != 0) { throw new Exception(); }
 
-                intRetCode = mPL.OpenFile(strSourcePDF, "");
+                intRetCode = mPL.OpenFile(strSourcePDF, mstrOpenPassword);
                 if (intRetCode == 0)
                 {
                     for (int i = 1; i <= (intEndPage - intStartPage) + 1; i++)
@@ -283,9 +283,9 @@ namespace PDFSuperToolkit
             }
         }
 
-        private int CheckIfPasswordProtected(int intErrorCode) { throw new NotImplementedException(); }
+        private int CheckIfPasswordProtected(int intErrorCode) { return intErrorCode == 149 || intErrorCode == 150 ? 1 : 0; }
 
-        private int EncryptedOrEncrypDocumentCheck(int intErrorCode) { throw new NotImplementedException(); }
+        private int EncryptedOrEncrypDocumentCheck(int intErrorCode) { return intErrorCode == 149 ? 2 : CheckIfPasswordProtected(intErrorCode); }
 
         protected override void Dispose(bool disposing)
         {

@@ -47,6 +47,7 @@ namespace PDFSuperToolkit
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
 			InitializeComponent();
+			mPL = new DebenuPDFLibraryDLL1811.PDFLibrary();
 
 			InitializeBackgroundWorker();
 		}
@@ -179,7 +180,7 @@ namespace PDFSuperToolkit
                         mPL.SetPageRotation(i, iPageRotation);
                     }
 
-                    string strDebenuJBIG2File = txtOutputFile.Text + "\\" + Path.GetFileName(strPDFFile);
+                    string strDebenuJBIG2File = Path.Combine(txtOutputFile.Text, Path.GetFileName(strPDFFile));
                     if (m_blnOverrideExistingFile == true)
                     {
                         if (System.IO.File.Exists(strDebenuJBIG2File))
@@ -263,11 +264,11 @@ namespace PDFSuperToolkit
                             while (intErrorCode != 0)
                             {
                                 frmOpenPasswordProtectedFile frmOpenPDFPassword = new frmOpenPasswordProtectedFile();
-                                if (frmOpenPDFPassword.txtPassword.Text.Length != 0)
+                                if (frmOpenPDFPassword.lblPDFFiles.Text.Length != 0)
                                 {
-                                    frmOpenPDFPassword.txtPassword.Text += "\n";
+                                    frmOpenPDFPassword.lblPDFFiles.Text += "\n";
                                 }
-                                frmOpenPDFPassword.txtPassword.Text += (new FileInfo(strPDFFile)).Name;
+                                frmOpenPDFPassword.lblPDFFiles.Text += (new FileInfo(strPDFFile)).Name;
                                 frmOpenPDFPassword.ShowDialog(UIUtil.GetDialogOwner(true));
                                 if (frmOpenPDFPassword.mblnCancelled == true)
                                 {
@@ -352,6 +353,14 @@ namespace PDFSuperToolkit
                 DevExpress.XtraEditors.XtraMessageBox.Show(
                     "Please specify source PDF document and try again", m_prdtInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 btnBrowseSourceFile.Focus();
+                return;
+            }
+
+            if (rgPageRange.SelectedIndex == 1 && spePageFrom.Value > spePageTo.Value)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show(
+                    "Page To has to be greater than or equal to Page From", m_prdtInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                spePageFrom.Focus();
                 return;
             }
 
