@@ -215,6 +215,10 @@ namespace PDFSuperToolkit
         private void frmMain_Load(object sender, EventArgs e)
         {
             LicenseHelper.StartLicenseMonitor();
+            this.trialTimer = new System.Windows.Forms.Timer(this.components);
+            this.trialTimer.Interval = 1000;
+            this.trialTimer.Tick += new EventHandler(TrialTimer_Tick);
+            this.trialTimer.Start();
 
             /// Set backward compatibiity for version 2 style, i.e. XtraForm mode.
             globals.blnRibbonMode = false;
@@ -319,7 +323,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void barButtonManual_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "\\Manual.pdf");
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "Manual.pdf"));
         }
 
         /// <summary>

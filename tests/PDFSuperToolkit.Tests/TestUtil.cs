@@ -29,12 +29,23 @@ namespace PDFSuperToolkit.Tests
         /// <summary>Called for each other dialog that opens; it fills and closes the dialog. Unset: the dialog is cancelled.</summary>
         public static Action<Form> OnDialog;
 
-        /// <summary>Runs the action on a new STA thread with a WinForms synchronisation context, closing message boxes.</summary>
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> mQueue = new System.Collections.Concurrent.BlockingCollection<Action>();
+        static Thread mUiThread;
+
+        /// <summary>Runs the action on the one STA thread all tests share (Mono marshals to the first WinForms thread),
+        /// with a WinForms synchronisation context, closing message boxes.</summary>
         public static void Ui(Action action)
         {
             Messages = new List<string>();
             Exception error = null;
-            var thread = new Thread(() =>
+            if (mUiThread == null)
+            {
+                mUiThread = new Thread(() => { foreach (Action a in mQueue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+                mUiThread.SetApartmentState(ApartmentState.STA);
+                mUiThread.Start();
+            }
+            var done = new ManualResetEventSlim();
+            mQueue.Add(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -50,18 +61,22 @@ namespace PDFSuperToolkit.Tests
                             Messages.Add(Convert.ToString(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form)));
                             form.Close();
                         }
-                        else if (OnDialog != null) OnDialog(form);
+                        else if (OnDialog != null) { Action<Form> handler = OnDialog; form.BeginInvoke(new Action(() => handler(form))); }
                         else form.DialogResult = DialogResult.Cancel;
                     }
                 };
                 timer.Start();
                 try { action(); }
                 catch (Exception ex) { error = ex; }
-                finally { timer.Dispose(); OnDialog = null; }
+                finally
+                {
+                    timer.Dispose();
+                    OnDialog = null;
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+                    done.Set();
+                }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
