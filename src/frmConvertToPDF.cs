@@ -139,7 +139,7 @@ namespace PDFSuperToolkit
                     {
                         strOutputFolder = System.IO.Path.GetDirectoryName(objFileConversion.File);
                     }
-                    string strOutputFile = strOutputFolder + @"\" + Path.GetFileName(objFileConversion.File);
+                    string strOutputFile = Path.Combine(strOutputFolder, Path.GetFileName(objFileConversion.File));
                     strOutputFile = Path.ChangeExtension(strOutputFile, ".pdf");
 
                     bool blnResult;
@@ -797,7 +797,7 @@ namespace PDFSuperToolkit
                     Int32 intIndex = 0;
                     foreach (clsFileConversion objFileConversion in ConversionFileList)
                     {
-                        objFileConversion.OutputPath = Path.GetDirectoryName(objFileConversion.File) + @"\" + Path.GetFileName(objFileConversion.File);
+                        objFileConversion.OutputPath = Path.Combine(Path.GetDirectoryName(objFileConversion.File), Path.GetFileName(objFileConversion.File));
                         gridViewFile.SetRowCellValue(intIndex, gridColumnOutputFile, objFileConversion.OutputPath);
                         intIndex++;
                     }
@@ -811,8 +811,8 @@ namespace PDFSuperToolkit
                     foreach (clsFileConversion objFileConversion in ConversionFileList)
                     {
                         string strOutputPath = txtOutputFolder.Text.Trim();
-                        if (strOutputPath.EndsWith(@"\") == false)
-                            strOutputPath = strOutputPath + @"\";
+                        if (strOutputPath.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
+                            strOutputPath = strOutputPath + Path.DirectorySeparatorChar;
                         objFileConversion.OutputPath = strOutputPath + Path.GetFileName(objFileConversion.File);
                         gridViewFile.SetRowCellValue(intIndex, gridColumnOutputFile, objFileConversion.OutputPath);
                         intIndex++;

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DocumentFormat.OpenXml.Packaging;
+using Xunit;
+using A = DocumentFormat.OpenXml.Drawing;
+using P = DocumentFormat.OpenXml.Presentation;
+using S = DocumentFormat.OpenXml.Spreadsheet;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+
+namespace PDFSuperToolkit.Tests
+{
+    public class ConvertToPDFTests
+    {
+        [Fact]
+        public void ConvertsWordExcelCsvHtmlAndPowerPointBesideTheSource()
+        {
+            string strFolder = TestUtil.NewFolder();
+            string[] strFiles = { MakeDocx(Path.Combine(strFolder, "letter.docx")), MakeXlsx(Path.Combine(strFolder, "sheet.xlsx")),
+                MakeText(Path.Combine(strFolder, "data.csv"), "Name,City\nHello Csv,Paris\n"),
+                MakeText(Path.Combine(strFolder, "page.html"), "<html><body><h1>Hello Html</h1><p>Some text</p></body></html>"),
+                MakePptx(Path.Combine(strFolder, "slides.pptx")) };
+            TestUtil.Ui(() =>
+            {
+                var form = new frmConvertToPDF();
+                form.Show();
+                AddFiles(form, strFiles);
+                TestUtil.Click(form, "btnProcess");
+                TestUtil.WaitForWorker(form);
+                Assert.Contains("rom#23285:PDF conversion of all the files has been completed.", TestUtil.Messages);
+                string[] strExpected = { "Hello Word", "Hello Cell", "Hello Csv", "Hello Html", "Hello Slide" };
+                for (int i = 0; i < strFiles.Length; i++)
+                {
+                    string strPdf = Path.ChangeExtension(strFiles[i], ".pdf");
+                    Assert.Equal(new[] { "Done", strPdf }, Row(form, i));
+                    Assert.Contains(strExpected[i], string.Join(" ", TestUtil.PageTexts(strPdf)));
+                }
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void FailsUnsupportedAndCorruptFilesConvertsTheRestIntoTheCustomFolderAndRefusesDuplicates()
+        {
+            string strFolder = TestUtil.NewFolder(), strOutputFolder = TestUtil.NewFolder();
+            string[] strFiles = { MakeText(Path.Combine(strFolder, "broken.docx"), "not a Word file"), MakeText(Path.Combine(strFolder, "notes.xyz"), "x"),
+                MakeText(Path.Combine(strFolder, "data.csv"), "Name\nHello Csv\n") };
+            TestUtil.Ui(() =>
+            {
+                var form = new frmConvertToPDF();
+                form.Show();
+                AddFiles(form, strFiles);
+                AddFiles(form, strFiles[2]);
+                Assert.Contains("rom#24236:File has been already added." + System.Environment.NewLine + strFiles[2], TestUtil.Messages);
+                Assert.Equal(3, TestUtil.Get<GridView>(form, "gridViewFile").RowCount);
+                TestUtil.Get<CheckEdit>(form, "chkCustomFolder").Checked = true;
+                TestUtil.Get<TextEdit>(form, "txtOutputFolder").Text = strOutputFolder;
+                TestUtil.Click(form, "btnProcess");
+                TestUtil.WaitForWorker(form);
+                Assert.Contains(TestUtil.Messages, m => m.StartsWith("ERROR@frmConvertToPDF_backgroundWorker1: "));
+                Assert.Equal("Fail", Row(form, 0)[0]);
+                Assert.Equal("Fail", Row(form, 1)[0]);
+                Assert.Equal(new[] { "Done", Path.Combine(strOutputFolder, "data.pdf") }, Row(form, 2));
+                Assert.Contains("Hello Csv", TestUtil.PageTexts(Path.Combine(strOutputFolder, "data.pdf"))[0]);
+                Assert.Equal(new[] { "data.pdf" }, Directory.GetFiles(strOutputFolder).Select(Path.GetFileName));
+                form.Dispose();
+            });
+        }
+
+        static string[] Row(Form form, int intRow)
+        {
+            var view = TestUtil.Get<GridView>(form, "gridViewFile");
+            return new[] { "gridColumnStatus", "gridColumnOutputFile" }.Select(c => (string)view.GetRowCellValue(intRow, TestUtil.Get<GridColumn>(form, c))).ToArray();
+        }
+
+        // Types the files into the Add Files dialog and presses Open.
+        static void AddFiles(Form form, params string[] strFiles)
+        {
+            TestUtil.OnDialog = d =>
+            {
+                All(d).Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = string.Join(" ", strFiles.Select(f => "\"" + f + "\""));
+                All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+            TestUtil.Click(form, "btnAddFiles");
+        }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        static string MakeText(string strFile, string strText)
+        {
+            File.WriteAllText(strFile, strText);
+            return strFile;
+        }
+
+        static string MakeDocx(string strFile)
+        {
+            using (var doc = WordprocessingDocument.Create(strFile, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("Hello Word")))));
+            return strFile;
+        }
+
+        static string MakeXlsx(string strFile)
+        {
+            using (var doc = SpreadsheetDocument.Create(strFile, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart wb = doc.AddWorkbookPart();
+                WorksheetPart ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new S.Worksheet(new S.SheetData(new S.Row(new S.Cell(new S.InlineString(new S.Text("Hello Cell"))) { DataType = S.CellValues.InlineString, CellReference = "A1" }) { RowIndex = 1 }));
+                wb.Workbook = new S.Workbook(new S.Sheets(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "Sheet1" }));
+            }
+            return strFile;
+        }
+
+        static string MakePptx(string strFile)
+        {
+            using (var doc = PresentationDocument.Create(strFile, DocumentFormat.OpenXml.PresentationDocumentType.Presentation))
+            {
+                PresentationPart pp = doc.AddPresentationPart();
+                SlidePart sp = pp.AddNewPart<SlidePart>();
+                sp.Slide = new P.Slide(new P.CommonSlideData(new P.ShapeTree(
+                    new P.NonVisualGroupShapeProperties(new P.NonVisualDrawingProperties { Id = 1, Name = "" }, new P.NonVisualGroupShapeDrawingProperties(), new P.ApplicationNonVisualDrawingProperties()),
+                    new P.GroupShapeProperties(),
+                    new P.Shape(new P.NonVisualShapeProperties(new P.NonVisualDrawingProperties { Id = 2, Name = "Text" }, new P.NonVisualShapeDrawingProperties(), new P.ApplicationNonVisualDrawingProperties()),
+                        new P.ShapeProperties(new A.Transform2D(new A.Offset { X = 914400, Y = 914400 }, new A.Extents { Cx = 6000000, Cy = 1000000 }), new A.PresetGeometry { Preset = A.ShapeTypeValues.Rectangle }),
+                        new P.TextBody(new A.BodyProperties(), new A.Paragraph(new A.Run(new A.Text("Hello Slide"))))))));
+                pp.Presentation = new P.Presentation(new P.SlideIdList(new P.SlideId { Id = 256, RelationshipId = pp.GetIdOfPart(sp) }),
+                    new P.SlideSize { Cx = 9144000, Cy = 6858000 }, new P.NotesSize { Cx = 6858000, Cy = 9144000 });
+            }
+            return strFile;
+        }
+    }
+}
