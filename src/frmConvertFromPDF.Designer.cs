@@ -85,7 +85,7 @@ namespace PDFSuperToolkit {
             // btnClose
             // 
             this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnClose.Location = new System.Drawing.Point(222, 284);
+            this.btnClose.Location = new System.Drawing.Point(222, 412);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(96, 28);
             this.btnClose.TabIndex = 48;
@@ -95,7 +95,7 @@ namespace PDFSuperToolkit {
             // btnProcess
             // 
             this.btnProcess.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnProcess.Location = new System.Drawing.Point(120, 284);
+            this.btnProcess.Location = new System.Drawing.Point(120, 412);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(96, 28);
             this.btnProcess.TabIndex = 49;
@@ -121,7 +121,7 @@ namespace PDFSuperToolkit {
             this.gridControlFile.Name = "gridControlFile";
             this.gridControlFile.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemComboBoxTargetFormat});
-            this.gridControlFile.Size = new System.Drawing.Size(606, 264);
+            this.gridControlFile.Size = new System.Drawing.Size(606, 232);
             this.gridControlFile.TabIndex = 52;
             this.gridControlFile.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridViewFile});
@@ -143,6 +143,7 @@ namespace PDFSuperToolkit {
             this.gridViewFile.OptionsView.ShowGroupExpandCollapseButtons = false;
             this.gridViewFile.OptionsView.ShowGroupPanel = false;
             this.gridViewFile.OptionsView.ShowIndicator = false;
+            this.gridViewFile.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridViewFile_CellValueChanging);
             // 
             // gridColumnFile
             // 
@@ -233,7 +234,7 @@ namespace PDFSuperToolkit {
             // 
             // xtraTabOutput
             // 
-            this.xtraTabOutput.Location = new System.Drawing.Point(12, 320);
+            this.xtraTabOutput.Location = new System.Drawing.Point(12, 284);
             this.xtraTabOutput.Name = "xtraTabOutput";
             this.xtraTabOutput.Padding = new System.Windows.Forms.Padding(2);
             this.xtraTabOutput.SelectedTabPage = this.xtraTabPageOut;
@@ -478,7 +479,7 @@ namespace PDFSuperToolkit {
             this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnApply.Image = ((System.Drawing.Image)(resources.GetObject("btnApply.Image")));
             this.btnApply.ImageAlignment = DevExpress.XtraEditors.ImageAlignment.MiddleLeft;
-            this.btnApply.Location = new System.Drawing.Point(522, 284);
+            this.btnApply.Location = new System.Drawing.Point(522, 412);
             this.btnApply.Name = "btnApply";
             this.btnApply.Size = new System.Drawing.Size(96, 28);
             this.btnApply.TabIndex = 80;
@@ -491,7 +492,7 @@ namespace PDFSuperToolkit {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnClose;
-            this.ClientSize = new System.Drawing.Size(630, 324);
+            this.ClientSize = new System.Drawing.Size(630, 452);
             this.Controls.Add(this.btnApply);
             this.Controls.Add(this.xtraTabOutput);
             this.Controls.Add(this.btnClearFiles);
