@@ -170,61 +170,37 @@ namespace PDFSuperToolkit
             this.btnProcess = new DevExpress.XtraEditors.SimpleButton();
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 15);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Text = "Target PDF File:";
-            // 
-            // txtSourcePDFFile
-            // 
             this.txtSourcePDFFile.Location = new System.Drawing.Point(130, 12);
             this.txtSourcePDFFile.Name = "txtSourcePDFFile";
             this.txtSourcePDFFile.Properties.ReadOnly = true;
             this.txtSourcePDFFile.Size = new System.Drawing.Size(310, 20);
             this.txtSourcePDFFile.TabIndex = 0;
-            // 
-            // btnBrowseSourceFile
-            // 
             this.btnBrowseSourceFile.Location = new System.Drawing.Point(446, 10);
             this.btnBrowseSourceFile.Name = "btnBrowseSourceFile";
             this.btnBrowseSourceFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseSourceFile.TabIndex = 1;
             this.btnBrowseSourceFile.Text = "Browse";
             this.btnBrowseSourceFile.Click += new System.EventHandler(this.btnBrowseSourceFile_Click);
-            // 
-            // labelControl2
-            // 
             this.labelControl2.Location = new System.Drawing.Point(12, 41);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Text = "PDF File to Insert:";
-            // 
-            // txtInsertPDFFile
-            // 
             this.txtInsertPDFFile.Location = new System.Drawing.Point(130, 38);
             this.txtInsertPDFFile.Name = "txtInsertPDFFile";
             this.txtInsertPDFFile.Properties.ReadOnly = true;
             this.txtInsertPDFFile.Size = new System.Drawing.Size(310, 20);
             this.txtInsertPDFFile.TabIndex = 2;
-            // 
-            // btnBrowseInsertFile
-            // 
             this.btnBrowseInsertFile.Location = new System.Drawing.Point(446, 36);
             this.btnBrowseInsertFile.Name = "btnBrowseInsertFile";
             this.btnBrowseInsertFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseInsertFile.TabIndex = 3;
             this.btnBrowseInsertFile.Text = "Browse";
             this.btnBrowseInsertFile.Click += new System.EventHandler(this.btnBrowseSourceFile_Click);
-            // 
-            // labelControl5
-            // 
             this.labelControl5.Location = new System.Drawing.Point(12, 67);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Text = "Insert After Page:";
-            // 
-            // speInsertAfterPage
-            // 
             this.speInsertAfterPage.Location = new System.Drawing.Point(130, 64);
             this.speInsertAfterPage.Name = "speInsertAfterPage";
             this.speInsertAfterPage.Properties.IsFloatValue = false;
@@ -232,49 +208,31 @@ namespace PDFSuperToolkit
             this.speInsertAfterPage.EditValue = new decimal(new int[] { 0, 0, 0, 0 });
             this.speInsertAfterPage.Size = new System.Drawing.Size(80, 20);
             this.speInsertAfterPage.TabIndex = 4;
-            // 
-            // labelControl7
-            // 
             this.labelControl7.Location = new System.Drawing.Point(12, 93);
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Text = "Output File:";
-            // 
-            // txtOutputFile
-            // 
             this.txtOutputFile.Location = new System.Drawing.Point(130, 90);
             this.txtOutputFile.Name = "txtOutputFile";
             this.txtOutputFile.Size = new System.Drawing.Size(310, 20);
             this.txtOutputFile.TabIndex = 5;
-            // 
-            // btnBrowseOutputFile
-            // 
             this.btnBrowseOutputFile.Location = new System.Drawing.Point(446, 88);
             this.btnBrowseOutputFile.Name = "btnBrowseOutputFile";
             this.btnBrowseOutputFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseOutputFile.TabIndex = 6;
             this.btnBrowseOutputFile.Text = "Browse";
             this.btnBrowseOutputFile.Click += new System.EventHandler(this.btnBrowseOutputFile_Click);
-            // 
-            // btnProcess
-            // 
             this.btnProcess.Location = new System.Drawing.Point(350, 126);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(75, 23);
             this.btnProcess.TabIndex = 7;
             this.btnProcess.Text = "Insert";
             this.btnProcess.Click += new System.EventHandler(this.btnProcess_Click);
-            // 
-            // btnClose
-            // 
             this.btnClose.Location = new System.Drawing.Point(431, 126);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 8;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
-            // 
-            // frmInsertPage
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(518, 161);

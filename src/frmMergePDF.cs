@@ -157,89 +157,56 @@ namespace PDFSuperToolkit
             this.btnProcess = new DevExpress.XtraEditors.SimpleButton();
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 12);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Text = "PDF Files (merged in list order):";
-            // 
-            // lstPDFFiles
-            // 
             this.lstPDFFiles.Location = new System.Drawing.Point(12, 32);
             this.lstPDFFiles.Name = "lstPDFFiles";
             this.lstPDFFiles.Size = new System.Drawing.Size(428, 160);
             this.lstPDFFiles.TabIndex = 0;
-            // 
-            // btnAddFile
-            // 
             this.btnAddFile.Location = new System.Drawing.Point(446, 32);
             this.btnAddFile.Name = "btnAddFile";
             this.btnAddFile.Size = new System.Drawing.Size(60, 23);
             this.btnAddFile.TabIndex = 1;
             this.btnAddFile.Text = "Add";
             this.btnAddFile.Click += new System.EventHandler(this.btnAddFile_Click);
-            // 
-            // btnRemoveFile
-            // 
             this.btnRemoveFile.Location = new System.Drawing.Point(446, 61);
             this.btnRemoveFile.Name = "btnRemoveFile";
             this.btnRemoveFile.Size = new System.Drawing.Size(60, 23);
             this.btnRemoveFile.TabIndex = 2;
             this.btnRemoveFile.Text = "Remove";
             this.btnRemoveFile.Click += new System.EventHandler(this.btnRemoveFile_Click);
-            // 
-            // btnClearFiles
-            // 
             this.btnClearFiles.Location = new System.Drawing.Point(446, 90);
             this.btnClearFiles.Name = "btnClearFiles";
             this.btnClearFiles.Size = new System.Drawing.Size(60, 23);
             this.btnClearFiles.TabIndex = 3;
             this.btnClearFiles.Text = "Clear";
             this.btnClearFiles.Click += new System.EventHandler(this.btnClearFiles_Click);
-            // 
-            // labelControl7
-            // 
             this.labelControl7.Location = new System.Drawing.Point(12, 205);
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Text = "Output File:";
-            // 
-            // txtOutputFile
-            // 
             this.txtOutputFile.Location = new System.Drawing.Point(110, 202);
             this.txtOutputFile.Name = "txtOutputFile";
             this.txtOutputFile.Size = new System.Drawing.Size(330, 20);
             this.txtOutputFile.TabIndex = 4;
-            // 
-            // btnBrowseOutputFile
-            // 
             this.btnBrowseOutputFile.Location = new System.Drawing.Point(446, 200);
             this.btnBrowseOutputFile.Name = "btnBrowseOutputFile";
             this.btnBrowseOutputFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseOutputFile.TabIndex = 5;
             this.btnBrowseOutputFile.Text = "Browse";
             this.btnBrowseOutputFile.Click += new System.EventHandler(this.btnBrowseOutputFile_Click);
-            // 
-            // btnProcess
-            // 
             this.btnProcess.Location = new System.Drawing.Point(350, 237);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(75, 23);
             this.btnProcess.TabIndex = 6;
             this.btnProcess.Text = "Merge";
             this.btnProcess.Click += new System.EventHandler(this.btnProcess_Click);
-            // 
-            // btnClose
-            // 
             this.btnClose.Location = new System.Drawing.Point(431, 237);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 7;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
-            // 
-            // frmMergePDF
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(518, 272);

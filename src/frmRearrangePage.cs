@@ -164,85 +164,52 @@ namespace PDFSuperToolkit
             this.btnProcess = new DevExpress.XtraEditors.SimpleButton();
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 15);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Text = "Source PDF File:";
-            // 
-            // txtSourcePDFFile
-            // 
             this.txtSourcePDFFile.Location = new System.Drawing.Point(110, 12);
             this.txtSourcePDFFile.Name = "txtSourcePDFFile";
             this.txtSourcePDFFile.Properties.ReadOnly = true;
             this.txtSourcePDFFile.Size = new System.Drawing.Size(330, 20);
             this.txtSourcePDFFile.TabIndex = 0;
-            // 
-            // btnBrowseSourceFile
-            // 
             this.btnBrowseSourceFile.Location = new System.Drawing.Point(446, 10);
             this.btnBrowseSourceFile.Name = "btnBrowseSourceFile";
             this.btnBrowseSourceFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseSourceFile.TabIndex = 1;
             this.btnBrowseSourceFile.Text = "Browse";
             this.btnBrowseSourceFile.Click += new System.EventHandler(this.btnBrowseSourceFile_Click);
-            // 
-            // labelControl5
-            // 
             this.labelControl5.Location = new System.Drawing.Point(12, 41);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Text = "New Page Order:";
-            // 
-            // txtPageOrder
-            // 
             this.txtPageOrder.Location = new System.Drawing.Point(110, 38);
             this.txtPageOrder.Name = "txtPageOrder";
             this.txtPageOrder.Size = new System.Drawing.Size(330, 20);
             this.txtPageOrder.TabIndex = 2;
-            // 
-            // labelControl7
-            // 
             this.labelControl7.Location = new System.Drawing.Point(12, 67);
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Text = "Output File:";
-            // 
-            // txtOutputFile
-            // 
             this.txtOutputFile.Location = new System.Drawing.Point(110, 64);
             this.txtOutputFile.Name = "txtOutputFile";
             this.txtOutputFile.Size = new System.Drawing.Size(330, 20);
             this.txtOutputFile.TabIndex = 3;
-            // 
-            // btnBrowseOutputFile
-            // 
             this.btnBrowseOutputFile.Location = new System.Drawing.Point(446, 62);
             this.btnBrowseOutputFile.Name = "btnBrowseOutputFile";
             this.btnBrowseOutputFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseOutputFile.TabIndex = 4;
             this.btnBrowseOutputFile.Text = "Browse";
             this.btnBrowseOutputFile.Click += new System.EventHandler(this.btnBrowseOutputFile_Click);
-            // 
-            // btnProcess
-            // 
             this.btnProcess.Location = new System.Drawing.Point(350, 100);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(75, 23);
             this.btnProcess.TabIndex = 5;
             this.btnProcess.Text = "Rearrange";
             this.btnProcess.Click += new System.EventHandler(this.btnProcess_Click);
-            // 
-            // btnClose
-            // 
             this.btnClose.Location = new System.Drawing.Point(431, 100);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 6;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
-            // 
-            // frmRearrangePage
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(518, 135);

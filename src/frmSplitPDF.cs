@@ -143,60 +143,36 @@ namespace PDFSuperToolkit
             this.btnProcess = new DevExpress.XtraEditors.SimpleButton();
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 15);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Text = "Source PDF File:";
-            // 
-            // txtSourcePDFFile
-            // 
             this.txtSourcePDFFile.Location = new System.Drawing.Point(110, 12);
             this.txtSourcePDFFile.Name = "txtSourcePDFFile";
             this.txtSourcePDFFile.Properties.ReadOnly = true;
             this.txtSourcePDFFile.Size = new System.Drawing.Size(330, 20);
             this.txtSourcePDFFile.TabIndex = 0;
-            // 
-            // btnBrowseSourceFile
-            // 
             this.btnBrowseSourceFile.Location = new System.Drawing.Point(446, 10);
             this.btnBrowseSourceFile.Name = "btnBrowseSourceFile";
             this.btnBrowseSourceFile.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseSourceFile.TabIndex = 1;
             this.btnBrowseSourceFile.Text = "Browse";
             this.btnBrowseSourceFile.Click += new System.EventHandler(this.btnBrowseSourceFile_Click);
-            // 
-            // labelControl7
-            // 
             this.labelControl7.Location = new System.Drawing.Point(12, 41);
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Text = "Output Folder:";
-            // 
-            // txtOutputFolder
-            // 
             this.txtOutputFolder.Location = new System.Drawing.Point(110, 38);
             this.txtOutputFolder.Name = "txtOutputFolder";
             this.txtOutputFolder.Size = new System.Drawing.Size(330, 20);
             this.txtOutputFolder.TabIndex = 2;
-            // 
-            // btnBrowseOutputFolder
-            // 
             this.btnBrowseOutputFolder.Location = new System.Drawing.Point(446, 36);
             this.btnBrowseOutputFolder.Name = "btnBrowseOutputFolder";
             this.btnBrowseOutputFolder.Size = new System.Drawing.Size(60, 23);
             this.btnBrowseOutputFolder.TabIndex = 3;
             this.btnBrowseOutputFolder.Text = "Browse";
             this.btnBrowseOutputFolder.Click += new System.EventHandler(this.btnBrowseOutputFolder_Click);
-            // 
-            // labelControl5
-            // 
             this.labelControl5.Location = new System.Drawing.Point(12, 67);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Text = "Pages per File:";
-            // 
-            // spePagesPerFile
-            // 
             this.spePagesPerFile.Location = new System.Drawing.Point(110, 64);
             this.spePagesPerFile.Name = "spePagesPerFile";
             this.spePagesPerFile.Properties.IsFloatValue = false;
@@ -204,27 +180,18 @@ namespace PDFSuperToolkit
             this.spePagesPerFile.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
             this.spePagesPerFile.Size = new System.Drawing.Size(80, 20);
             this.spePagesPerFile.TabIndex = 4;
-            // 
-            // btnProcess
-            // 
             this.btnProcess.Location = new System.Drawing.Point(350, 100);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(75, 23);
             this.btnProcess.TabIndex = 5;
             this.btnProcess.Text = "Split";
             this.btnProcess.Click += new System.EventHandler(this.btnProcess_Click);
-            // 
-            // btnClose
-            // 
             this.btnClose.Location = new System.Drawing.Point(431, 100);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 6;
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
-            // 
-            // frmSplitPDF
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(518, 135);
