@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -12,9 +13,19 @@ namespace PDFSuperToolkit.Tests
     {
         static void Run(XtraForm form, string strSource, string strOutput)
         {
+            Load(form, strSource);
+            Save(form, strOutput);
+        }
+
+        static void Load(XtraForm form, string strSource)
+        {
             TestUtil.Get<TextEdit>(form, "txtSourcePDFFile").Tag = strSource;
             TestUtil.Get<TextEdit>(form, "txtSourcePDFFile").Text = Path.GetFileName(strSource);
             TestUtil.Call(form, "DoLoadPDFDocument", strSource);
+        }
+
+        static void Save(XtraForm form, string strOutput)
+        {
             TestUtil.Get<TextEdit>(form, "txtOutputFile").Text = strOutput;
             TestUtil.Click(form, "btnProcess");
             TestUtil.WaitForWorker(form);
@@ -50,9 +61,7 @@ namespace PDFSuperToolkit.Tests
                 Assert.Contains("PDFsharp", TestUtil.Get<TextEdit>(form, "txtProducer").Text);
                 string[] strFields = { "txtTitle", "txtAuthor", "txtSubject", "txtKeywords", "txtCreator", "txtProducer" };
                 foreach (string strField in strFields) TestUtil.Get<TextEdit>(form, strField).Text = "New " + strField;
-                TestUtil.Get<TextEdit>(form, "txtOutputFile").Text = strOutput;
-                TestUtil.Click(form, "btnProcess");
-                TestUtil.WaitForWorker(form);
+                Save(form, strOutput);
             });
             Assert.Equal(new[] { "Output File cannot be blank", "Document Properties Saved Successfully" }, TestUtil.Messages);
             using (var document = UglyToad.PdfPig.PdfDocument.Open(strOutput))
@@ -61,6 +70,39 @@ namespace PDFSuperToolkit.Tests
                 Assert.Equal(new[] { "New txtTitle", "New txtAuthor", "New txtSubject", "New txtKeywords", "New txtCreator" }, new[] { info.Title, info.Author, info.Subject, info.Keywords, info.Creator });
                 Assert.Contains("New txtProducer", info.Producer);
             }
+        }
+
+        [Fact]
+        public void ManageBookmarksDeletesSelectedOrAll()
+        {
+            string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "One", "Two", "Three" });
+            using (PdfDocument document = PdfReader.Open(strSource, PdfDocumentOpenMode.Modify))
+            {
+                document.Outlines.Add("Chapter 1", document.Pages[0]).Outlines.Add("Section 1.1", document.Pages[1]);
+                document.Outlines.Add("Chapter 2", document.Pages[2]);
+                document.Save(strSource);
+            }
+            TestUtil.Ui(() =>
+            {
+                var form = new frmManageBookmark();
+                form.Show();
+                var lvBookmarks = TestUtil.Get<ListView>(form, "lvBookmarks");
+                Load(form, strSource);
+                Assert.Equal(new[] { "Chapter 1 1", "    Section 1.1 2", "Chapter 2 3" }, lvBookmarks.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                lvBookmarks.Items[1].Selected = true;
+                TestUtil.Click(form, "btnDeleteSelected");
+                Save(form, Path.Combine(strFolder, "out.pdf"));
+                TestUtil.Click(form, "btnDeleteAll");
+                Save(form, Path.Combine(strFolder, "none.pdf"));
+            });
+            Assert.Equal(new[] { "Bookmarks Saved Successfully", "Bookmarks Saved Successfully" }, TestUtil.Messages);
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "out.pdf")))
+            {
+                Assert.True(document.TryGetBookmarks(out var bookmarks));
+                Assert.Equal(new[] { "Chapter 1@1", "Chapter 2@3" }, bookmarks.GetNodes().Select(n => n.Title + "@" + ((UglyToad.PdfPig.Outline.DocumentBookmarkNode)n).PageNumber));
+            }
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "none.pdf")))
+                Assert.False(document.TryGetBookmarks(out var bookmarks) && bookmarks.GetNodes().Any());
         }
     }
 }
