@@ -104,5 +104,41 @@ namespace PDFSuperToolkit.Tests
             using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "none.pdf")))
                 Assert.False(document.TryGetBookmarks(out var bookmarks) && bookmarks.GetNodes().Any());
         }
+
+        [Fact]
+        public void ManageAttachmentsAddsAndRemovesFiles()
+        {
+            string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "One" });
+            File.WriteAllText(Path.Combine(strFolder, "a.txt"), "Hello");
+            File.WriteAllBytes(Path.Combine(strFolder, "b.bin"), new byte[] { 0, 1, 2, 255 });
+            TestUtil.Ui(() =>
+            {
+                var form = new frmManageAttachment();
+                form.Show();
+                Load(form, strSource);
+                TestUtil.Call(form, "DoAddAttachment", Path.Combine(strFolder, "b.bin"));
+                TestUtil.Call(form, "DoAddAttachment", Path.Combine(strFolder, "a.txt"));
+                Save(form, Path.Combine(strFolder, "both.pdf"));
+                Load(form, Path.Combine(strFolder, "both.pdf"));
+                var lvAttachments = TestUtil.Get<ListView>(form, "lvAttachments");
+                Assert.Equal(new[] { "a.txt 5", "b.bin 4" }, lvAttachments.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                lvAttachments.Items[0].Selected = true;
+                TestUtil.Click(form, "btnRemoveAttachment");
+                Save(form, Path.Combine(strFolder, "one.pdf"));
+            });
+            Assert.Equal(new[] { "Attachments Saved Successfully", "Attachments Saved Successfully" }, TestUtil.Messages);
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "both.pdf")))
+            {
+                Assert.True(document.Advanced.TryGetEmbeddedFiles(out var files));
+                Assert.Equal(new[] { "a.txt", "b.bin" }, files.Select(f => f.Name));
+                Assert.Equal("Hello", System.Text.Encoding.ASCII.GetString(files[0].Bytes.ToArray()));
+            }
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "one.pdf")))
+            {
+                Assert.True(document.Advanced.TryGetEmbeddedFiles(out var files));
+                Assert.Equal(new byte[] { 0, 1, 2, 255 }, files.Single(f => f.Name == "b.bin").Bytes.ToArray());
+                Assert.DoesNotContain(files, f => f.Name == "a.txt");
+            }
+        }
     }
 }
