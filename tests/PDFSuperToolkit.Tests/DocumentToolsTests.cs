@@ -140,5 +140,21 @@ namespace PDFSuperToolkit.Tests
                 Assert.DoesNotContain(files, f => f.Name == "a.txt");
             }
         }
+
+        [Fact]
+        public void AddPageNumbersDrawsNumbersOnEveryPage()
+        {
+            string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "One", "Two", "Three" }, "user", "owner"), strOutput = Path.Combine(strFolder, "out.pdf");
+            TestUtil.Ui(() =>
+            {
+                var form = new frmAddPageNumber();
+                TestUtil.OnDialog = f => { ((frmOpenPassword)f).txtConfirmPassword.Text = "user"; f.DialogResult = DialogResult.OK; };
+                TestUtil.Get<SpinEdit>(form, "speFirstNumber").Value = 5;
+                TestUtil.Get<RadioGroup>(form, "rgVertical").SelectedIndex = 0;
+                Run(form, strSource, strOutput);
+            });
+            Assert.Equal(new[] { "Page Numbers Added Successfully" }, TestUtil.Messages);
+            Assert.Equal(new[] { "Page 5 of 7 One", "Page 6 of 7 Two", "Page 7 of 7 Three" }, TestUtil.PageTexts(strOutput));
+        }
     }
 }
