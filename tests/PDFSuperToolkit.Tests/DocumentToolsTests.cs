@@ -156,5 +156,51 @@ namespace PDFSuperToolkit.Tests
             Assert.Equal(new[] { "Page Numbers Added Successfully" }, TestUtil.Messages);
             Assert.Equal(new[] { "Page 5 of 7 One", "Page 6 of 7 Two", "Page 7 of 7 Three" }, TestUtil.PageTexts(strOutput));
         }
+
+        [Fact]
+        public void LabelPagesWritesPageLabelTree()
+        {
+            string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "i", "ii", "A-5", "A-6" }), strOutput = Path.Combine(strFolder, "out.pdf");
+            TestUtil.Ui(() =>
+            {
+                var form = new frmLabelPagesUsingPDFToHTML();
+                Load(form, strSource);
+                TestUtil.Get<ComboBoxEdit>(form, "cboStyle").SelectedIndex = 2;
+                TestUtil.Click(form, "btnAddRange");
+                TestUtil.Get<SpinEdit>(form, "spePageFrom").Value = 3;
+                TestUtil.Get<ComboBoxEdit>(form, "cboStyle").SelectedIndex = 0;
+                TestUtil.Get<TextEdit>(form, "txtPrefix").Text = "A-";
+                TestUtil.Get<SpinEdit>(form, "speStartNumber").Value = 5;
+                TestUtil.Click(form, "btnAddRange");
+                Save(form, strOutput);
+                Load(form, strOutput);
+                Assert.Equal(new[] { "1 Lower Roman (i, ii, iii)  1", "3 Decimal (1, 2, 3) A- 5" }, TestUtil.Get<ListView>(form, "lvRanges").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+            });
+            Assert.Equal(new[] { "Page Labels Saved Successfully" }, TestUtil.Messages);
+            using (PdfDocument document = PdfReader.Open(strOutput, PdfDocumentOpenMode.Import))
+                Assert.Equal("<< /Nums [ 0 << /S /r /St 1 >> 2 << /P (A-) /S /D /St 5 >> ] >>", document.Internals.Catalog.Elements.GetDictionary("/PageLabels").ToString());
+        }
+
+        [Fact]
+        public void EveryToolRefusesWrongPasswordAndBlankOutput()
+        {
+            string strSource = TestUtil.MakePdf(Path.Combine(TestUtil.NewFolder(), "in.pdf"), new[] { "One" }, "user", "owner");
+            foreach (System.Type type in new[] { typeof(frmModifyProperties), typeof(frmOptimize), typeof(frmManageBookmark), typeof(frmManageAttachment), typeof(frmAddPageNumber), typeof(frmLabelPagesUsingPDFToHTML) })
+            {
+                TestUtil.Ui(() =>
+                {
+                    var form = (XtraForm)System.Activator.CreateInstance(type);
+                    string strPassword = "wrong";
+                    TestUtil.OnDialog = f => { ((frmOpenPassword)f).txtConfirmPassword.Text = strPassword; f.DialogResult = DialogResult.OK; };
+                    Load(form, strSource);
+                    Assert.Equal("", TestUtil.Get<TextEdit>(form, "txtSourcePDFFile").Text);
+                    strPassword = "owner";
+                    Run(form, strSource, " ");
+                });
+                Assert.Equal(2, TestUtil.Messages.Count);
+                Assert.StartsWith("The password is incorrect.", TestUtil.Messages[0]);
+                Assert.Equal("Output File cannot be blank", TestUtil.Messages[1]);
+            }
+        }
     }
 }
