@@ -54,7 +54,7 @@ namespace PDFSuperToolkit
         {
             string strExtension = strFormat == "jpeg" ? ".jpg" : strFormat == "tiff" ? ".tif" : ".png";
             var psi = new ProcessStartInfo("pdftoppm", $"-{strFormat} -r {intDPI} -f {intFirstPage} -l {intLastPage}" +
-                (string.IsNullOrEmpty(strPassword) ? "" : $" -upw \"{strPassword}\"") + $" \"{strPDFFile}\" \"{strOutputPrefix}\"")
+                (string.IsNullOrEmpty(strPassword) ? "" : $" -opw \"{strPassword}\" -upw \"{strPassword}\"") + $" \"{strPDFFile}\" \"{strOutputPrefix}\"")
             { UseShellExecute = false, CreateNoWindow = true, RedirectStandardError = true };
             using (Process p = Process.Start(psi))
             {

@@ -157,6 +157,7 @@ namespace PDFSuperToolkit
             this.labelControl2.Text = "Owner Password:";
             this.txtPassword.Location = new Point(110, 38);
             this.txtPassword.Name = "txtPassword";
+            this.txtPassword.Properties.PasswordChar = '*';
             this.txtPassword.Size = new Size(200, 20);
             this.labelControl7.Location = new Point(12, 67);
             this.labelControl7.Text = "Output File:";

@@ -224,6 +224,7 @@ namespace PDFSuperToolkit
             this.labelControl3.Text = "Certificate Password:";
             this.txtCertificatePassword.Location = new Point(120, 64);
             this.txtCertificatePassword.Name = "txtCertificatePassword";
+            this.txtCertificatePassword.Properties.PasswordChar = '*';
             this.txtCertificatePassword.Size = new Size(200, 20);
             this.labelControl4.Location = new Point(12, 93);
             this.labelControl4.Text = "Reason:";

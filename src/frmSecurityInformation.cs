@@ -115,6 +115,7 @@ namespace PDFSuperToolkit
             this.labelControl2.Text = "Password:";
             this.txtPassword.Location = new Point(110, 38);
             this.txtPassword.Name = "txtPassword";
+            this.txtPassword.Properties.PasswordChar = '*';
             this.txtPassword.Size = new Size(200, 20);
             this.btnProcess.Location = new Point(316, 36);
             this.btnProcess.Name = "btnProcess";

@@ -78,6 +78,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         public override bool ReadOnly { get => (OwnerEdit as TextBoxBase)?.ReadOnly ?? base.ReadOnly; set { if (OwnerEdit is TextBoxBase t) t.ReadOnly = value; else base.ReadOnly = value; } }
+        public char PasswordChar { get => (OwnerEdit as TextBox)?.PasswordChar ?? '\0'; set { if (OwnerEdit is TextBox t) t.PasswordChar = value; } }
     }
     public class RepositoryItemComboBox : RepositoryItemTextEdit
     {

@@ -16,24 +16,6 @@ namespace PDFSuperToolkit.Tests
     {
         static readonly string[] PAGES = { "Page one", "Page two", "Page three" };
 
-        // Mono's WindowsFormsSynchronizationContext posts to the first UI thread only: post to a control of this one
-        class ControlContext : SynchronizationContext
-        {
-            readonly Control mControl = new Control();
-            public ControlContext() { mControl.CreateControl(); }
-            public override void Post(SendOrPostCallback d, object state) { mControl.BeginInvoke(d, state); }
-        }
-
-        static void Ui(Action action)
-        {
-            TestUtil.Ui(() =>
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new ControlContext());
-                action();
-            });
-        }
-
         static void Run(Form f, string strSourcePDF, string strOutputField, string strOutput, int intPageFrom = 0, int intPageTo = 0)
         {
             Assert.True((bool)TestUtil.Call(f, "DoCheckPasswordAndGetPageCount", strSourcePDF));
@@ -54,7 +36,7 @@ namespace PDFSuperToolkit.Tests
         {
             string strFolder = TestUtil.NewFolder();
             string strDocx = Path.Combine(strFolder, "out.docx");
-            Ui(() => Run(new frmPDF2WORD(), TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), PAGES), "txtOutputFile", strDocx));
+            TestUtil.Ui(() => Run(new frmPDF2WORD(), TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), PAGES), "txtOutputFile", strDocx));
             Assert.Equal(new[] { "PDF to Word conversion successful" }, TestUtil.Messages);
             using (var doc = WordprocessingDocument.Open(strDocx, false))
             {
@@ -70,7 +52,7 @@ namespace PDFSuperToolkit.Tests
             string strFolder = TestUtil.NewFolder();
             string strXml = Path.Combine(strFolder, "out.xml");
             string strPDF = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), PAGES, "pw", "owner");
-            Ui(() =>
+            TestUtil.Ui(() =>
             {
                 TestUtil.OnDialog = form => { ((frmOpenPassword)form).txtConfirmPassword.Text = "pw"; form.DialogResult = DialogResult.OK; };
                 Run(new frmPDF2XML(), strPDF, "txtOutputFile", strXml);
@@ -89,7 +71,7 @@ namespace PDFSuperToolkit.Tests
             foreach (int intDPI in new[] { 72, 150 })
             {
                 string strImages = Path.Combine(strFolder, "img" + intDPI);
-                Ui(() =>
+                TestUtil.Ui(() =>
                 {
                     var f = new frmPDF2Image();
                     TestUtil.Get<SpinEdit>(f, "speDPI").Value = intDPI;
@@ -115,7 +97,7 @@ namespace PDFSuperToolkit.Tests
             string[] strImages = { Path.Combine(strFolder, "a.png"), Path.Combine(strFolder, "b.gif") };
             using (var bmp = new Bitmap(200, 100)) bmp.Save(strImages[0], System.Drawing.Imaging.ImageFormat.Png);
             using (var bmp = new Bitmap(90, 300)) bmp.Save(strImages[1], System.Drawing.Imaging.ImageFormat.Gif);
-            Ui(() =>
+            TestUtil.Ui(() =>
             {
                 var f = new frmImages2PDF();
                 TestUtil.Get<ListBox>(f, "lstImageFiles").Items.AddRange(strImages);
@@ -136,7 +118,7 @@ namespace PDFSuperToolkit.Tests
             string strProtected = TestUtil.MakePdf(Path.Combine(strFolder, "pw.pdf"), PAGES, "pw", "owner");
             string strBadImage = Path.Combine(strFolder, "bad.png");
             File.WriteAllText(strBadImage, "not an image");
-            Ui(() =>
+            TestUtil.Ui(() =>
             {
                 Run(new frmPDF2WORD(), strPDF, "txtOutputFile", "");
                 Run(new frmPDF2XML(), strPDF, "txtOutputFile", Path.Combine(strFolder, "out.xml"), 2, 5);
