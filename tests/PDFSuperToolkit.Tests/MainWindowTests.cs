@@ -35,6 +35,8 @@ namespace PDFSuperToolkit.Tests
                     Assert.Equal(tool.Text, Assert.Single(buttons).Text);
                 }
                 Assert.NotEmpty(form.Controls.Find("barButtonNewVersion", true));
+                string strManual = Path.Combine(Path.GetDirectoryName(new Uri(typeof(frmMain).Assembly.CodeBase).LocalPath), "Manual.pdf");
+                Assert.All(tools, t => Assert.Contains(t.Text.Replace("PDF to ", ""), TestUtil.PageTexts(strManual)[0]));
                 form.Close();
             });
         }
