@@ -122,8 +122,10 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
 
-    public class XtraForm : Form
+    public class XtraForm : Form, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public XtraForm() { LookAndFeel.UserLookAndFeel.Default.Apply(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }

@@ -42,6 +42,24 @@ namespace PDFSuperToolkit.Tests
         }
 
         [Fact]
+        public void EveryToolOpensItsDialog()
+        {
+            TestUtil.Ui(() =>
+            {
+                var form = DoOpenMain();
+                var opened = new System.Collections.Generic.List<string>();
+                foreach (var tool in strGroups.SelectMany(g => TestUtil.Get<AccordionControlElement>(form, g).Elements))
+                {
+                    TestUtil.OnDialog = dlg => { opened.Add(dlg.GetType().Name); dlg.Close(); };
+                    ((Button)form.Controls.Find(tool.Name, true)[0]).PerformClick();
+                }
+                Assert.Equal(34, opened.Count);
+                Assert.Empty(TestUtil.Messages);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void TrialTimerEnablesToolsDuringTrialAndDisablesThemOnceExpired()
         {
             Registry.SetValue(globals.REGISTRY_KEY, "TrialStart", "");
