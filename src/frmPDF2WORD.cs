@@ -31,6 +31,10 @@ namespace PDFSuperToolkit
         private DevExpress.XtraEditors.TextEdit txtSourcePDFFile;
         private DevExpress.XtraEditors.LabelControl labelControl1;
 
+        protected string mstrTargetFormat = "Word";
+        protected string mstrOutputExtension = ".docx";
+        protected string mstrOutputFilter = "Word Document (*.docx)|*.docx|Word 97-2003 Document (*.doc)|*.doc";
+
         public frmPDF2WORD()
         {
             InitializeComponent();
@@ -67,12 +71,20 @@ namespace PDFSuperToolkit
                     pdfTemp.Save(strTempPDFFile);
                 }
 
-                Aspose.Pdf.DocSaveOptions dso = new Aspose.Pdf.DocSaveOptions();
-                dso.Format = Path.GetExtension(strOutputFile).ToLower() == ".doc" ? Aspose.Pdf.DocSaveOptions.DocFormat.Doc : Aspose.Pdf.DocSaveOptions.DocFormat.DocX;
-                new Aspose.Pdf.Document(strTempPDFFile).Save(strOutputFile, dso);
+                DoSaveAs(new Aspose.Pdf.Document(strTempPDFFile), strOutputFile);
             }
             catch (Exception ex) { mblnErrorOccurred = true; }
             finally { File.Delete(strTempPDFFile); }
+        }
+
+        /// <summary>
+        /// Save the document in the target format (frmPDF2XML saves XML).
+        /// </summary>
+        protected virtual void DoSaveAs(Aspose.Pdf.Document doc, string strOutputFile)
+        {
+            Aspose.Pdf.DocSaveOptions dso = new Aspose.Pdf.DocSaveOptions();
+            dso.Format = Path.GetExtension(strOutputFile).ToLower() == ".doc" ? Aspose.Pdf.DocSaveOptions.DocFormat.Doc : Aspose.Pdf.DocSaveOptions.DocFormat.DocX;
+            doc.Save(strOutputFile, dso);
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -81,7 +93,7 @@ namespace PDFSuperToolkit
             if (mblnErrorOccurred)
                 XtraMessageBox.Show("Problem converting the selected document", "Problem Converting", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
-                XtraMessageBox.Show("PDF to Word conversion successful", "PDF to Word", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                XtraMessageBox.Show("PDF to " + mstrTargetFormat + " conversion successful", "PDF to " + mstrTargetFormat, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -123,15 +135,15 @@ namespace PDFSuperToolkit
             }
             txtSourcePDFFile.Tag = strPDFFile;
             txtSourcePDFFile.Text = Path.GetFileName(strPDFFile);
-            txtOutputFile.Text = Path.ChangeExtension(strPDFFile, ".docx");
+            txtOutputFile.Text = Path.ChangeExtension(strPDFFile, mstrOutputExtension);
             return true;
         }
 
         private void btnBrowseOutputFile_Click(object sender, EventArgs e)
         {
             SaveFileDialog wordSaveFileDialog = new SaveFileDialog();
-            wordSaveFileDialog.Title = "Select Output Word File";
-            wordSaveFileDialog.Filter = "Word Document (*.docx)|*.docx|Word 97-2003 Document (*.doc)|*.doc";
+            wordSaveFileDialog.Title = "Select Output " + mstrTargetFormat + " File";
+            wordSaveFileDialog.Filter = mstrOutputFilter;
             wordSaveFileDialog.InitialDirectory = Properties.Settings.Default.OutputPath;
             wordSaveFileDialog.RestoreDirectory = true;
 

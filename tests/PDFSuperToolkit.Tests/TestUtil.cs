@@ -96,19 +96,25 @@ namespace PDFSuperToolkit.Tests
         /// <summary>Pumps the message loop until the form's background worker has finished.</summary>
         public static void WaitForWorker(Form form, string strWorker = "backgroundWorker1")
         {
-            var worker = (System.ComponentModel.BackgroundWorker)form.GetType().GetField(strWorker, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            var worker = Get<System.ComponentModel.BackgroundWorker>(form, strWorker);
             WaitFor(() => !worker.IsBusy);
             WaitFor(() => false, 300);
         }
 
         public static T Get<T>(object obj, string strName)
         {
-            return (T)obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(obj);
+            for (Type type = obj.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(obj);
+            }
         }
 
         public static object Call(object obj, string strMethod, params object[] args)
         {
-            try { return obj.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(obj, args); }
+            Type type = obj.GetType();
+            while (type.GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public) == null) type = type.BaseType;
+            try { return type.GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(obj, args); }
             catch (TargetInvocationException ex) { ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
         }
 
