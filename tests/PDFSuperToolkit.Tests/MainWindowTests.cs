@@ -152,6 +152,7 @@ namespace PDFSuperToolkit.Tests
                 globals.LoadRegistryEntry();
                 form = DoOpenMain();
                 Assert.Equal("Office 2019 Black", DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
+                DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("DevExpress Style");
                 form.Close();
             });
         }
