@@ -352,32 +352,35 @@ namespace PDFSuperToolkit
                     + "|" + "PowerPoint" + "|" + "*.ppt;*.pptx;*.pptm;*.pot;*.potx;*.potm;*.pps;*.ppsx;*.ppsm;*.odp"; //PowerPoint
 
                 if (dlg.ShowDialog(this) == DialogResult.OK)
-                {
-                    foreach (string strFile in dlg.FileNames)
-                    {
-                        //Check duplications
-                        if (DoFileExist(strFile))
-                        {
-                            clsFileConversion objFileConversion = new clsFileConversion();
-                            objFileConversion.File = strFile;
-                            objFileConversion.OutputPath = "";
-                            objFileConversion.Status = "Ready";
-                            ConversionFileList.Add(objFileConversion);
-                            gridControlFile.DataSource = ConversionFileList;
-                            gridControlFile.RefreshDataSource();
-
-                            txtOutputFolder.Text = Path.GetDirectoryName(strFile);
-                            txtOutputFolder.Refresh();
-                        }
-                    }
-
-                    DoUpdateButtonState();
-                }
+                    DoAddFiles(dlg.FileNames);
             }
             catch (Exception ex)
             {
                 MessageBox.Show("ERROR@btnAddFile_Click: [" + ex.ToString() + "]", parGlobal.CONS_TOOLKIT + parGlobal.SOFTWARE_NAME + @" " + parGlobal.VERSION_MONTH_YEAR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        private void DoAddFiles(string[] strFiles)
+        {
+            foreach (string strFile in strFiles)
+            {
+                //Check duplications
+                if (DoFileExist(strFile))
+                {
+                    clsFileConversion objFileConversion = new clsFileConversion();
+                    objFileConversion.File = strFile;
+                    objFileConversion.OutputPath = "";
+                    objFileConversion.Status = "Ready";
+                    ConversionFileList.Add(objFileConversion);
+                    gridControlFile.DataSource = ConversionFileList;
+                    gridControlFile.RefreshDataSource();
+
+                    txtOutputFolder.Text = Path.GetDirectoryName(strFile);
+                    txtOutputFolder.Refresh();
+                }
+            }
+
+            DoUpdateButtonState();
         }
 
         private bool DoFileExist(string strFile)

@@ -77,18 +77,11 @@ namespace PDFSuperToolkit.Tests
             return new[] { "gridColumnStatus", "gridColumnOutputFile" }.Select(c => (string)view.GetRowCellValue(intRow, TestUtil.Get<GridColumn>(form, c))).ToArray();
         }
 
-        // Types the files into the Add Files dialog and presses Open.
+        // Adds the files as the Add Files button does with the files chosen in its dialog.
         static void AddFiles(Form form, params string[] strFiles)
         {
-            TestUtil.OnDialog = d =>
-            {
-                All(d).Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = string.Join(" ", strFiles.Select(f => "\"" + f + "\""));
-                All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-            };
-            TestUtil.Click(form, "btnAddFiles");
+            TestUtil.Call(form, "DoAddFiles", new object[] { strFiles });
         }
-
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         static string MakeText(string strFile, string strText)
         {

@@ -76,7 +76,8 @@ namespace PDFSuperToolkit.Tests
                     done.Set();
                 }
             });
-            done.Wait();
+            if (!done.Wait(TimeSpan.FromMinutes(5)))
+                Environment.FailFast("A test's UI work did not finish within 5 minutes: a dialog was left open.");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
