@@ -20,7 +20,7 @@ namespace PDFSuperToolkit
 
         private void lnkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(globals.strBusinessWebsite);
+            WinAPI.OpenInShell(globals.strBusinessWebsite);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

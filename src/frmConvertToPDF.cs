@@ -237,17 +237,17 @@ namespace PDFSuperToolkit
                         MessageBox.Show("rom#23285:PDF conversion of all the files has been completed.", "PDF Assistant", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         if (chkCustomFolder.Checked == true)
                             if (Directory.Exists(txtOutputFolder.Text.Trim()))
-                                Process.Start(txtOutputFolder.Text.Trim());
+                                WinAPI.OpenInShell(txtOutputFolder.Text.Trim());
                             else
                             {
                                 if (Directory.Exists(txtOutputFolder.Text.Trim()))
-                                    Process.Start(txtOutputFolder.Text.Trim());
+                                    WinAPI.OpenInShell(txtOutputFolder.Text.Trim());
                                 else
                                 {
                                     if (MessageBox.Show("Selected Folder is not exist. Do you want to create?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                                     {
                                         Directory.CreateDirectory(txtOutputFolder.Text.Trim());
-                                        Process.Start(txtOutputFolder.Text.Trim());
+                                        WinAPI.OpenInShell(txtOutputFolder.Text.Trim());
                                     }
                                 }
                             }

@@ -180,7 +180,7 @@ namespace PDFSuperToolkit
                                     "Do you want to visit PDF Super Toolkit website to download it?", "New Version Available", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (dialogResult == DialogResult.Yes)
                                 {
-                                    System.Diagnostics.Process.Start(globals.strBusinessWebsite);
+                                    WinAPI.OpenInShell(globals.strBusinessWebsite);
                                 }
                             }
                             // Only check the first record indicating it's the latest version
@@ -306,7 +306,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void barButtonWebsite_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start(globals.strBusinessWebsite);
+            WinAPI.OpenInShell(globals.strBusinessWebsite);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void barButtonPurchase_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start(globals.strBusinessWebsite + "purchase.php");
+            WinAPI.OpenInShell(globals.strBusinessWebsite + "purchase.php");
         }
 
 
@@ -323,7 +323,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void barButtonManual_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "Manual.pdf"));
+            WinAPI.OpenInShell(System.IO.Path.Combine(Application.StartupPath, "Manual.pdf"));
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace PDFSuperToolkit
         /// </summary>
         private void barButtonOnlineHelp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start(globals.strBusinessWebsite + "onlinehelp.php");
+            WinAPI.OpenInShell(globals.strBusinessWebsite + "onlinehelp.php");
         }
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace PDFSuperToolkit
                                         buttons: MessageBoxButtons.YesNo, icon: MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if (Directory.Exists(Path.GetDirectoryName(txtOutputFile.Text)))
-                        System.Diagnostics.Process.Start(Path.GetDirectoryName(txtOutputFile.Text));
+                        WinAPI.OpenInShell(Path.GetDirectoryName(txtOutputFile.Text));
                 }
             }
         }

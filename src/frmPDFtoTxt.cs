@@ -92,7 +92,7 @@ namespace PDFSuperToolkit {
             if (mblnErrorOccurred == false) {
                 if (System.Windows.Forms.MessageBox.Show("Operation successfully completed.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK) {
                     if (System.Windows.Forms.MessageBox.Show("Do you want to view the output file [" + txtOutputFile.Text + "]?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                        System.Diagnostics.Process.Start(txtOutputFile.Text);
+                        WinAPI.OpenInShell(txtOutputFile.Text);
                     }
                 }
             }

@@ -17,5 +17,15 @@ namespace PDFSuperToolkit.Properties
 
         [UserScopedSetting, DefaultSettingValue("https://www.pdfsupertoolkit.com/")]
         public string BusinessWebsite { get => (string)this["BusinessWebsite"]; set => this["BusinessWebsite"] = value; }
+
+        /// <summary>
+        /// Save the settings; one still at its default is saved as its default (Mono would save it empty).
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+                if (value.UsingDefaultValue) value.SerializedValue = value.Property.DefaultValue;
+            base.Save();
+        }
     }
 }

@@ -41,8 +41,14 @@ namespace DevExpress.XtraBars
         internal override Control CreateControl()
         {
             var lst = new ListBox { Name = Name, Width = 220, Height = 70 };
-            foreach (Skins.SkinContainer skin in Skins.SkinManager.Default.Skins) lst.Items.Add(skin.SkinName);
-            lst.SelectedItem = LookAndFeel.UserLookAndFeel.Default.SkinName;
+            // Filled each time its page is shown: the skins as they are then, the one in use marked
+            lst.VisibleChanged += (s, e) =>
+            {
+                if (!lst.Visible) return;
+                lst.Items.Clear();
+                foreach (Skins.SkinContainer skin in Skins.SkinManager.Default.Skins) lst.Items.Add(skin.SkinName);
+                lst.SelectedItem = LookAndFeel.UserLookAndFeel.Default.SkinName;
+            };
             lst.SelectedIndexChanged += (s, e) => { if (lst.SelectedItem != null) LookAndFeel.UserLookAndFeel.Default.SetSkinStyle((string)lst.SelectedItem); };
             return lst;
         }

@@ -21,6 +21,17 @@ namespace PDFSuperToolkit.Tests
             return form;
         }
 
+        /// <summary>Deletes the settings the program saved (Mono keeps them in a user.config of its own) and reloads them.</summary>
+        static void DoResetSettings()
+        {
+            string strData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            if (Directory.Exists(strData))
+                foreach (string strConfig in Directory.GetFiles(strData, "user.config", SearchOption.AllDirectories).Where(f => File.ReadAllText(f).Contains("PDFSuperToolkit.Properties.Settings")))
+                    File.Delete(strConfig);
+            Properties.Settings.Default.Reload();
+            globals.LoadRegistryEntry();
+        }
+
         [Fact]
         public void MainWindowShowsEveryToolInItsGroup()
         {
@@ -139,11 +150,17 @@ namespace PDFSuperToolkit.Tests
         [Fact]
         public void ChosenSkinComesBackAtTheNextStart()
         {
+            ListBox DoShowSkins(frmMain form)
+            {
+                var ribbon = TestUtil.Get<DevExpress.XtraBars.Ribbon.RibbonControl>(form, "ribbon");
+                ribbon.SelectedTab = ribbon.TabPages["ribbonPageSkin"];
+                Application.DoEvents();
+                return (ListBox)form.Controls.Find("skinGalleryBarItem", true).Single();
+            }
             TestUtil.Ui(() =>
             {
                 var form = DoOpenMain();
-                var lstSkins = (ListBox)form.Controls.Find("skinGalleryBarItem", true).Single();
-                Assert.DoesNotContain("Blue", lstSkins.Items.Cast<string>());
+                var lstSkins = DoShowSkins(form);
                 lstSkins.SelectedItem = "Office 2019 Black";
                 Assert.Equal(System.Drawing.Color.FromArgb(68, 68, 68), form.BackColor);
                 form.Close();
@@ -152,9 +169,55 @@ namespace PDFSuperToolkit.Tests
                 globals.LoadRegistryEntry();
                 form = DoOpenMain();
                 Assert.Equal("Office 2019 Black", DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
+                lstSkins = DoShowSkins(form);
+                Assert.Equal(new[] { "DevExpress Style", "Office 2019 Colorful", "Office 2019 Black", "Lilian", "Seven Classic" }, lstSkins.Items.Cast<string>());
+                Assert.Equal("Office 2019 Black", lstSkins.SelectedItem);
                 DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("DevExpress Style");
                 form.Close();
             });
+        }
+
+        [Fact]
+        public void SettingsNobodyChangedKeepTheirDefaultsAfterAClose()
+        {
+            DoResetSettings();
+            string strChosen = TestUtil.NewFolder();
+            TestUtil.Ui(() =>
+            {
+                var form = DoOpenMain();
+                Properties.Settings.Default.SourcePath = strChosen;
+                form.Close();
+            });
+            Properties.Settings.Default.Reload();
+            globals.LoadRegistryEntry();
+            Assert.Equal("https://www.pdfsupertoolkit.com/", globals.strBusinessWebsite);
+            Assert.Equal("https://www.pdfsupertoolkit.com/version.txt", globals.strSoftwareUpdateFileSource);
+            Assert.Equal(strChosen, Properties.Settings.Default.SourcePath);
+        }
+
+        [Fact]
+        public void LinksAndManualAreHandedToTheDesktopOpener()
+        {
+            DoResetSettings();
+            string strFolder = TestUtil.NewFolder(), strLog = Path.Combine(strFolder, "opened.txt"), strPath = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(strFolder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + strLog + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(strFolder, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", strFolder + ":" + strPath);
+            try
+            {
+                TestUtil.Ui(() =>
+                {
+                    var form = DoOpenMain();
+                    foreach (string strButton in new[] { "barButtonWebsite", "barButtonPurchase", "barButtonOnlineHelp", "barButtonManual" })
+                        TestUtil.Get<BarButtonItem>(form, strButton).PerformClick();
+                    Assert.True(TestUtil.WaitFor(() => File.Exists(strLog) && File.ReadAllLines(strLog).Length == 4, 10000));
+                    Assert.True(form.Visible);
+                    form.Close();
+                });
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", strPath); }
+            Assert.Equal(new[] { Path.Combine(Application.StartupPath, "Manual.pdf"), "https://www.pdfsupertoolkit.com/", "https://www.pdfsupertoolkit.com/onlinehelp.php", "https://www.pdfsupertoolkit.com/purchase.php" },
+                File.ReadAllLines(strLog).OrderBy(l => l, StringComparer.Ordinal));
         }
     }
 }
