@@ -58,7 +58,10 @@ namespace PDFSuperToolkit
 
                 using (PdfDocument document = PdfReader.Open(strSourcePDF, strPassword, PdfDocumentOpenMode.Modify))
                 {
-                    DoRemoveBookmarks(document.Outlines, "", lstKeepBookmarks);
+                    int intVisible = DoRemoveBookmarks(document.Outlines, "", lstKeepBookmarks);
+                    // An outline with no item left is removed; the root counts the items that show
+                    if (document.Outlines.Count == 0) document.Internals.Catalog.Elements.Remove("/Outlines");
+                    else document.Internals.Catalog.Elements.GetDictionary("/Outlines").Elements.SetInteger("/Count", intVisible);
                     document.Save(strOutputPDF);
                 }
                 e.Result = 1;
@@ -66,13 +69,26 @@ namespace PDFSuperToolkit
             catch (Exception ex) { e.Result = 0; }
         }
 
-        private static void DoRemoveBookmarks(PdfOutlineCollection outlines, string strKey, List<string> lstKeepBookmarks)
+        /// <summary>
+        /// Remove the bookmarks that are not kept; answer how many kept ones show (an open item shows its own).
+        /// </summary>
+        private static int DoRemoveBookmarks(PdfOutlineCollection outlines, string strKey, List<string> lstKeepBookmarks)
         {
+            int intVisible = 0;
             for (int i = outlines.Count - 1; i >= 0; i--)
             {
-                if (lstKeepBookmarks.Contains(strKey + i)) { DoRemoveBookmarks(outlines[i].Outlines, strKey + i + "/", lstKeepBookmarks); }
+                if (lstKeepBookmarks.Contains(strKey + i))
+                {
+                    // PDFsharp sets the links of the kept items on saving, but leaves those to removed ones; the counts are set here
+                    bool blnOpen = outlines[i].Elements.GetInteger("/Count") > 0;
+                    foreach (string strLink in new[] { "/First", "/Last", "/Prev", "/Next", "/Count" }) outlines[i].Elements.Remove(strLink);
+                    int intChildren = DoRemoveBookmarks(outlines[i].Outlines, strKey + i + "/", lstKeepBookmarks);
+                    if (intChildren > 0) outlines[i].Elements.SetInteger("/Count", blnOpen ? intChildren : -intChildren);
+                    intVisible += 1 + (blnOpen ? intChildren : 0);
+                }
                 else { outlines.RemoveAt(i); }
             }
+            return intVisible;
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

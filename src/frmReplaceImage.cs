@@ -9,6 +9,8 @@ using DevExpress.XtraSplashScreen;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.IO;
 
 namespace PDFSuperToolkit
@@ -38,11 +40,12 @@ namespace PDFSuperToolkit
             backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
         }
 
-        /// <summary>The names of the image XObjects of the page, in the order the form lists them.</summary>
+        /// <summary>The names of the image XObjects that the page's content draws, in drawing order, as the form lists them.</summary>
         private static List<string> GetImageNames(PdfPage page)
         {
             PdfDictionary dictXObjects = page.Resources.Elements.GetDictionary("/XObject");
-            return dictXObjects?.Elements.Keys.Where(k => dictXObjects.Elements.GetDictionary(k)?.Elements.GetName("/Subtype") == "/Image").ToList() ?? new List<string>();
+            return ContentReader.ReadContent(page).OfType<COperator>().Where(op => op.OpCode.Name == "Do").Select(op => ((CName)op.Operands[0]).Name).Distinct()
+                .Where(k => dictXObjects?.Elements.GetDictionary(k)?.Elements.GetName("/Subtype") == "/Image").ToList();
         }
 
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -64,21 +67,26 @@ namespace PDFSuperToolkit
                     PdfPage pageImage = docOutput.Pages[intPageNumber - 1];
                     PdfImage pdfImage = new PdfImage(docOutput, XImage.FromFile(strImageFile));
                     docOutput.Internals.AddObject(pdfImage);
-                    pageImage.Resources.Elements.GetDictionary("/XObject").Elements[GetImageNames(pageImage)[intImageIndex]] = pdfImage.Reference;
+                    string strImageName = GetImageNames(pageImage)[intImageIndex];
+                    // The page gets resources of its own, so the pages that shared them keep their image
+                    PdfDictionary dictResources = (PdfDictionary)pageImage.Resources.Clone(), dictXObjects = (PdfDictionary)dictResources.Elements.GetDictionary("/XObject").Clone();
+                    dictResources.Elements["/XObject"] = dictXObjects;
+                    pageImage.Elements["/Resources"] = dictResources;
+                    dictXObjects.Elements[strImageName] = pdfImage.Reference;
                     docOutput.Save(strOutputPDF);
                 }
                 e.Result = 1;
             }
-            catch (Exception ex) { e.Result = 0; }
+            catch (Exception ex) { e.Result = ex.Message; }
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             SplashScreenManager.CloseDefaultWaitForm();
-            switch (Convert.ToInt32(e.Result))
+            switch (Convert.ToString(e.Result))
             {
-                case 1: { XtraMessageBox.Show("Image Replaced Successfully", "Replaced Image", MessageBoxButtons.OK, MessageBoxIcon.Information); this.DialogResult = DialogResult.OK; break; }
-                default: { XtraMessageBox.Show("Problem replacing the image in the selected document", "Problem Replacing Image", MessageBoxButtons.OK, MessageBoxIcon.Error); break; }
+                case "1": { XtraMessageBox.Show("Image Replaced Successfully", "Replaced Image", MessageBoxButtons.OK, MessageBoxIcon.Information); this.DialogResult = DialogResult.OK; break; }
+                default: { XtraMessageBox.Show("Problem replacing the image in the selected document\n\n" + e.Result, "Problem Replacing Image", MessageBoxButtons.OK, MessageBoxIcon.Error); break; }
             }
         }
 

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using PdfSharp.Pdf;
@@ -57,23 +59,28 @@ namespace PDFSuperToolkit
                         PdfPage page = docOutput.AddPage(pageSource);
                         CSequence sequence = ContentReader.ReadContent(page);
                         PdfDictionary dictFonts = page.Resources.Elements.GetDictionary("/Font"), dictFont = null;
+                        Dictionary<char, string> dictToUnicode = null;
                         COperator opFont = null;
                         int intPageReplaced = intReplaced;
                         List<COperator[]> lstRewritten = new List<COperator[]>();
                         foreach (COperator op in sequence.OfType<COperator>())
                         {
-                            if (op.OpCode.Name == "Tf") { opFont = op; dictFont = dictFonts?.Elements.GetDictionary(((CName)op.Operands[0]).Name); continue; }
+                            if (op.OpCode.Name == "Tf") { opFont = op; dictFont = dictFonts?.Elements.GetDictionary(((CName)op.Operands[0]).Name); dictToUnicode = ReadToUnicode(dictFont); continue; }
                             if (!new[] { "Tj", "TJ", "'", "\"" }.Contains(op.OpCode.Name)) continue;
-                            // Simple fonts keep one byte per character; Type0 and /Differences encodings cannot be rewritten
-                            bool blnSimpleFont = dictFont != null && dictFont.Elements.GetName("/Subtype") != "/Type0" && !(dictFont.Elements.GetObject("/Encoding") is PdfDictionary);
-                            int intBefore = intReplaced;
-                            foreach (CString str in op.Operands.OfType<CString>().Concat(op.Operands.OfType<CArray>().SelectMany(a => a.OfType<CString>())))
-                            {
-                                if (!blnSimpleFont) { intLeft++; continue; }
-                                intReplaced += (str.Value.Length - str.Value.Replace(strFindText, "").Length) / strFindText.Length;
-                                str.Value = str.Value.Replace(strFindText, strReplaceText);
-                            }
-                            if (intReplaced > intBefore && dictFont.Elements.GetName("/BaseFont").Contains("+")) lstRewritten.Add(new[] { op, opFont });
+                            // Simple fonts keep one byte per character, read through /ToUnicode where the font has it (numbered glyphs of
+                            // a subset); Type0 and /Differences encodings without it cannot be rewritten
+                            bool blnSimpleFont = dictFont != null && dictFont.Elements.GetName("/Subtype") != "/Type0" && (dictToUnicode != null || !(dictFont.Elements.GetObject("/Encoding") is PdfDictionary));
+                            List<CString> lstStrings = op.Operands.OfType<CString>().Concat(op.Operands.OfType<CArray>().SelectMany(a => a.OfType<CString>())).ToList();
+                            if (!blnSimpleFont) { intLeft++; continue; }
+                            string strText = string.Concat(lstStrings.Select(str => dictToUnicode == null ? str.Value : string.Concat(str.Value.Select(c => dictToUnicode.TryGetValue(c, out string strChar) ? strChar : ""))));
+                            int intFound = (strText.Length - strText.Replace(strFindText, "").Length) / strFindText.Length;
+                            if (intFound == 0) continue;
+                            intReplaced += intFound;
+                            // The run becomes one string (a TJ array loses its kerning); one read through /ToUnicode is written again in WinAnsi codes, for Helvetica
+                            strText = strText.Replace(strFindText, strReplaceText);
+                            lstStrings[0].Value = dictToUnicode == null ? strText : new string(Encoding.GetEncoding(1252).GetBytes(strText).Select(b => (char)b).ToArray());
+                            foreach (CArray array in op.Operands.OfType<CArray>()) { array.Clear(); array.Add(lstStrings[0]); }
+                            if (dictToUnicode != null || dictFont.Elements.GetName("/BaseFont").Contains("+")) lstRewritten.Add(new[] { op, opFont });
                         }
                         // A subset font may lack the new glyphs: a rewritten run in one is drawn in Helvetica
                         foreach (COperator[] ops in Enumerable.Reverse(lstRewritten))
@@ -101,6 +108,33 @@ namespace PDFSuperToolkit
                 e.Result = new int[] { intReplaced, intLeft };
             }
             catch (Exception ex) { e.Result = null; }
+        }
+
+        /// <summary>
+        /// The text of each one-byte code of the font, from its /ToUnicode CMap (bfchar and bfrange); null when it has none.
+        /// </summary>
+        private static Dictionary<char, string> ReadToUnicode(PdfDictionary dictFont)
+        {
+            PdfDictionary dictCMap = dictFont?.Elements.GetDictionary("/ToUnicode");
+            if (dictCMap?.Stream == null) return null;
+            Func<string, string> Hex = h => Encoding.BigEndianUnicode.GetString(Enumerable.Range(0, h.Length / 2).Select(i => Convert.ToByte(h.Substring(2 * i, 2), 16)).ToArray());
+            Dictionary<char, string> dictMap = new Dictionary<char, string>();
+            string strCMap = Encoding.ASCII.GetString(dictCMap.Stream.UnfilteredValue);
+            foreach (Match block in Regex.Matches(strCMap, @"begin(bfchar|bfrange)(.*?)end\1", RegexOptions.Singleline))
+                foreach (Match entry in Regex.Matches(block.Groups[2].Value, block.Groups[1].Value == "bfchar" ? @"<(\w+)>\s*()(<\w*>)" : @"<(\w+)>\s*<(\w+)>\s*(<\w*>|\[[^\]]*\])"))
+                {
+                    int intFirst = Convert.ToInt32(entry.Groups[1].Value, 16), intLast = entry.Groups[2].Value == "" ? intFirst : Convert.ToInt32(entry.Groups[2].Value, 16);
+                    string[] strTargets = Regex.Matches(entry.Groups[3].Value, @"<(\w*)>").Cast<Match>().Select(m => Hex(m.Groups[1].Value)).ToArray();
+                    for (int intCode = intFirst; intCode <= intLast; intCode++)
+                    {
+                        // A range maps to consecutive texts (the last character counts on) or to an array of texts
+                        string strTarget = entry.Groups[3].Value.StartsWith("[") ? strTargets.ElementAtOrDefault(intCode - intFirst) : strTargets[0];
+                        if (!string.IsNullOrEmpty(strTarget) && !entry.Groups[3].Value.StartsWith("["))
+                            strTarget = strTarget.Substring(0, strTarget.Length - 1) + (char)(strTarget[strTarget.Length - 1] + intCode - intFirst);
+                        if (strTarget != null) dictMap[(char)intCode] = strTarget;
+                    }
+                }
+            return dictMap;
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

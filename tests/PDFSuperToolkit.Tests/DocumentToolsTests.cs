@@ -106,6 +106,42 @@ namespace PDFSuperToolkit.Tests
         }
 
         [Fact]
+        public void ManageBookmarksLeavesAWholeOutlineWithoutTheDeletedItems()
+        {
+            string strFolder = TestUtil.NewFolder();
+            TestUtil.Ui(() =>
+            {
+                var form = new frmManageBookmark();
+                form.Show();
+                var lvBookmarks = TestUtil.Get<ListView>(form, "lvBookmarks");
+                Load(form, TestUtil.OfficePdf.Value);
+                lvBookmarks.Items[0].Selected = lvBookmarks.Items[4].Selected = true;
+                TestUtil.Click(form, "btnDeleteSelected");
+                Save(form, Path.Combine(strFolder, "out.pdf"));
+                TestUtil.Click(form, "btnDeleteAll");
+                Save(form, Path.Combine(strFolder, "none.pdf"));
+            });
+            Assert.Equal(new[] { "Bookmarks Saved Successfully", "Bookmarks Saved Successfully" }, TestUtil.Messages);
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "out.pdf")))
+            {
+                Assert.True(document.TryGetBookmarks(out var bookmarks));
+                Assert.Equal(new[] { "Chapter Bravo", "Section Bravo One", "Chapter Charlie" }, bookmarks.GetNodes().Select(n => n.Title));
+                Assert.Equal(new[] { "Section Bravo One" }, bookmarks.Roots[0].Children.Select(n => n.Title));
+            }
+            using (PdfDocument document = PdfReader.Open(Path.Combine(strFolder, "out.pdf"), PdfDocumentOpenMode.Import))
+            {
+                var titles = document.Internals.GetAllObjects().OfType<PdfDictionary>().Select(d => d.Elements.GetString("/Title")).Where(t => t != "").ToList();
+                Assert.Equal(new[] { "Chapter Bravo", "Chapter Charlie", "Section Bravo One" }, titles.OrderBy(t => t));
+                PdfDictionary dictRoot = document.Internals.Catalog.Elements.GetDictionary("/Outlines");
+                Assert.Equal(new[] { "Chapter Bravo", "Chapter Charlie" }, new[] { "/First", "/Last" }.Select(k => dictRoot.Elements.GetDictionary(k).Elements.GetString("/Title")));
+                Assert.Equal(3, dictRoot.Elements.GetInteger("/Count"));
+                Assert.Null(dictRoot.Elements.GetDictionary("/Last").Elements.GetDictionary("/Next"));
+            }
+            using (PdfDocument document = PdfReader.Open(Path.Combine(strFolder, "none.pdf"), PdfDocumentOpenMode.Import))
+                Assert.Null(document.Internals.Catalog.Elements["/Outlines"]);
+        }
+
+        [Fact]
         public void ManageAttachmentsAddsAndRemovesFiles()
         {
             string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "One" });

@@ -154,6 +154,37 @@ namespace PDFSuperToolkit.Tests
             return strFile;
         }
 
+        /// <summary>A 4-page PDF that LibreOffice writes (subset fonts with /ToUnicode, one /Resources shared by all pages):
+        /// "ALPHA" on pages 1, 2 (twice) and 4; a 40x30 image drawn on page 1 and a 20x10 one on page 2; the bookmarks
+        /// Chapter Alpha (Section Alpha One), Chapter Bravo (Section Bravo One, Section Bravo Two), Chapter Charlie.</summary>
+        public static readonly Lazy<string> OfficePdf = new Lazy<string>(() =>
+        {
+            string strFolder = NewFolder(), strFodt = System.IO.Path.Combine(strFolder, "office.fodt");
+            string Image(int intWidth, int intHeight)
+            {
+                using (var bitmap = new System.Drawing.Bitmap(intWidth, intHeight))
+                using (var ms = new System.IO.MemoryStream())
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(bitmap)) g.Clear(System.Drawing.Color.SteelBlue);
+                    bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    return $"<draw:frame text:anchor-type=\"as-char\" svg:width=\"{intWidth / 10}cm\" svg:height=\"{intHeight / 10}cm\"><draw:image><office:binary-data>{Convert.ToBase64String(ms.ToArray())}</office:binary-data></draw:image></draw:frame>";
+                }
+            }
+            System.IO.File.WriteAllText(strFodt, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" " +
+                "xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" xmlns:style=\"urn:oasis:names:tc:opendocument:xmlns:style:1.0\" xmlns:fo=\"urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0\" " +
+                "xmlns:draw=\"urn:oasis:names:tc:opendocument:xmlns:drawing:1.0\" xmlns:svg=\"urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0\" office:version=\"1.2\" office:mimetype=\"application/vnd.oasis.opendocument.text\">" +
+                "<office:automatic-styles><style:style style:name=\"PB\" style:family=\"paragraph\" style:parent-style-name=\"Heading_20_1\"><style:paragraph-properties fo:break-before=\"page\"/></style:style>" +
+                "<style:style style:name=\"P4\" style:family=\"paragraph\"><style:paragraph-properties fo:break-before=\"page\"/></style:style></office:automatic-styles><office:body><office:text>" +
+                "<text:h text:outline-level=\"1\">Chapter Alpha</text:h><text:h text:outline-level=\"2\">Section Alpha One</text:h><text:p>The ALPHA line " + Image(40, 30) + "</text:p>" +
+                "<text:h text:style-name=\"PB\" text:outline-level=\"1\">Chapter Bravo</text:h><text:h text:outline-level=\"2\">Section Bravo One</text:h><text:h text:outline-level=\"2\">Section Bravo Two</text:h>" +
+                "<text:p>Both ALPHA and ALPHA here " + Image(20, 10) + "</text:p><text:h text:style-name=\"PB\" text:outline-level=\"1\">Chapter Charlie</text:h><text:p>No match</text:p>" +
+                "<text:p text:style-name=\"P4\">Last ALPHA page</text:p></office:text></office:body></office:document>");
+            using (var soffice = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("soffice", "-env:UserInstallation=" + new Uri(System.IO.Path.Combine(strFolder, "profile")).AbsoluteUri +
+                $" --headless --convert-to pdf --outdir \"{strFolder}\" \"{strFodt}\"") { UseShellExecute = false }))
+                soffice.WaitForExit();
+            return System.IO.Path.ChangeExtension(strFodt, ".pdf");
+        });
+
         /// <summary>The text of each page of the PDF, read with PdfPig.</summary>
         public static List<string> PageTexts(string strFile, string strPassword = null)
         {

@@ -144,6 +144,31 @@ namespace PDFSuperToolkit.Tests
         }
 
         [Fact]
+        public void ReplaceImageListsTheImagesThePageDrawsAndChangesOnlyThatPage()
+        {
+            string strFolder = TestUtil.NewFolder(), strOutput = Path.Combine(strFolder, "out.pdf"), strBadImage = Path.Combine(strFolder, "bad.png");
+            File.WriteAllText(strBadImage, "not an image");
+            TestUtil.Ui(() =>
+            {
+                var form = new frmReplaceImage();
+                Load(form, TestUtil.OfficePdf.Value);
+                TestUtil.Get<SpinEdit>(form, "spePageNumber").Value = 2;
+                var lstImages = TestUtil.Get<ListBox>(form, "lstImages");
+                Assert.Equal(new[] { "Image 1: 20 x 10 pixels" }, lstImages.Items.Cast<string>());
+                lstImages.SelectedIndex = 0;
+                TestUtil.Get<TextEdit>(form, "txtImageFile").Text = strBadImage;
+                Run(form, "txtOutputFile", strOutput);
+                TestUtil.Get<TextEdit>(form, "txtImageFile").Text = MakeImage(Path.Combine(strFolder, "new.jpg"), 64, 48, ImageFormat.Jpeg);
+                Run(form, "txtOutputFile", strOutput);
+            });
+            Assert.StartsWith("Problem replacing the image in the selected document\n\n", TestUtil.Messages[0]);
+            Assert.True(TestUtil.Messages[0].Length > 60);
+            Assert.Equal("Image Replaced Successfully", TestUtil.Messages[1]);
+            using (var output = UglyToad.PdfPig.PdfDocument.Open(strOutput))
+                Assert.Equal(new[] { "40x30", "64x48" }, output.GetPages().Select(p => string.Join(",", p.GetImages().Select(i => i.WidthInSamples + "x" + i.HeightInSamples))).Take(2));
+        }
+
+        [Fact]
         public void ReplaceTextRewritesSimpleFontsAndReportsOthers()
         {
             string strFolder = TestUtil.NewFolder(), strSource = Path.Combine(strFolder, "in.pdf"), strOutput = Path.Combine(strFolder, "out.pdf");
@@ -166,6 +191,23 @@ namespace PDFSuperToolkit.Tests
             });
             Assert.Equal(new[] { "Replace Successful\n\n1 occurrence(s) replaced\n\n1 text run(s) drawn with fonts whose encoding cannot be rewritten were left unchanged" }, TestUtil.Messages);
             Assert.Equal("Hello There World", TestUtil.PageTexts(strOutput).Single());
+        }
+
+        [Fact]
+        public void ReplaceTextReadsSubsetFontsThroughToUnicode()
+        {
+            string strOutput = Path.Combine(TestUtil.NewFolder(), "out.pdf");
+            TestUtil.Ui(() =>
+            {
+                var form = new frmReplaceText();
+                Load(form, TestUtil.OfficePdf.Value);
+                TestUtil.Get<TextEdit>(form, "txtFindText").Text = "ALPHA";
+                TestUtil.Get<TextEdit>(form, "txtReplaceText").Text = "OMEGA";
+                Run(form, "txtOutputFile", strOutput);
+            });
+            Assert.Equal(new[] { "Replace Successful\n\n4 occurrence(s) replaced" }, TestUtil.Messages);
+            Assert.Equal(new[] { "Chapter Alpha Section Alpha One The OMEGA line", "Chapter Bravo Section Bravo One Section Bravo Two Both OMEGA and OMEGA here",
+                "Chapter Charlie No match", "Last OMEGA page" }, TestUtil.PageTexts(strOutput));
         }
 
         [Fact]
