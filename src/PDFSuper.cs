@@ -16,7 +16,7 @@ namespace PDFSuperToolkit
     {
         public static int gintCurrentPage = 1;
         public static bool gblnProVersionActivated = false;
-        public static string gstrAppData = Path.Combine(Path.GetTempPath(), "PDFSuperToolkit") + Path.DirectorySeparatorChar;
+        public static string gstrAppData = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PDFSuperToolkit")).FullName + Path.DirectorySeparatorChar;
         public static string DefaultOutputDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar;
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace PDFSuperToolkit
             intEndPage = (int)arrParams[4];
             blnSlidesAsImages = (bool)arrParams[5];
 
-            if (Program.FileIsProtected(strSourceFile))
+            if (Program.FileIsProtected(strSourceFile) || intStartPage > 1 || intEndPage < new Aspose.Pdf.Document(strSourceFile).Pages.Count)
             {
                 strTempFile = DoExtractPDFPagesToTempFile(strSourceFile, strPassword, intStartPage, intEndPage);
                 if (strTempFile == "")

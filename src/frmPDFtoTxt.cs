@@ -19,7 +19,7 @@ namespace PDFSuperToolkit {
         private bool mblnErrorOccurred;
         private string gstrDebenuKey = "";
         private string gstrAppStartupPath = Application.StartupPath;
-        private string gstrAppLocalData = Path.GetTempPath();
+        private string gstrAppLocalData = PDFSuper.gstrAppData;
 
         public frmPDFtoTxt() {
             InitializeComponent();
@@ -261,7 +261,7 @@ namespace PDFSuperToolkit {
             if (intPageStart == 1 && intPageEnd == int.Parse(txtPageCount.Text)) {
                 strTempFile = strSourceFile;
             } else {
-                strTempFile = Path.Combine(gstrAppLocalData, new FileInfo(strSourceFile).Name);
+                strTempFile = Path.Combine(gstrAppLocalData, Guid.NewGuid() + ".pdf");
                 File.Delete(strTempFile);
 
                 if (mPL.ExtractPages(strSourceFile, strTempFile, strPassword, intPageStart, intPageEnd) == false) {

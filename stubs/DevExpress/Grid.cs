@@ -116,12 +116,14 @@ namespace DevExpress.XtraGrid
         public new object DataSource
         {
             get => base.DataSource;
-            set { if (Columns.Count == 0) DoCreateColumns(); base.DataSource = null; base.DataSource = value; }
+            set { if (Columns.Count == 0) DoCreateColumns(); DoBind(value); }
         }
-        public void RefreshDataSource()
+        public void RefreshDataSource() { DoBind(base.DataSource); }
+        // Binds the list anew, in a new binding context: the old one may still point past the end of the list
+        void DoBind(object objSource)
         {
-            object objSource = base.DataSource;
             base.DataSource = null;
+            BindingContext = new BindingContext();
             base.DataSource = objSource;
         }
         void DoCreateColumns()

@@ -31,7 +31,7 @@ namespace PDFSuperToolkit.Tests
         public void PdfToTextWritesAllPagesOrTheGivenPages()
         {
             string strFolder = TestUtil.NewFolder();
-            string strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), Texts);
+            string strSource = TestUtil.MakePdf(Path.Combine(Path.GetTempPath(), Path.GetFileName(strFolder) + ".pdf"), Texts);
             TestUtil.Ui(() =>
             {
                 var form = new frmPDFtoTxt();
@@ -51,6 +51,7 @@ namespace PDFSuperToolkit.Tests
             });
             Assert.Equal(Texts, File.ReadAllLines(Path.Combine(strFolder, "all.txt")).Where(l => l != ""));
             Assert.Equal(Texts.Skip(1), File.ReadAllLines(Path.Combine(strFolder, "range.txt")).Where(l => l != ""));
+            Assert.Equal(Texts, TestUtil.PageTexts(strSource));
         }
 
         [Fact]
@@ -112,8 +113,12 @@ namespace PDFSuperToolkit.Tests
                     RunWorker(form, new object[] { strSource, "", strOutput, 1, 3, blnSlidesAsImages });
                 }
                 Assert.Equal(new[] { "Process completed with success.", "Process completed with success." }, TestUtil.Messages);
+                SetText(form, "txtOutputFile", Path.Combine(strFolder, "range.pptx"));
+                RunWorker(form, new object[] { strSource, "", Path.Combine(strFolder, "range.pptx"), 2, 3, false });
+                Assert.Equal("The PDF library could not be activated.", TestUtil.Messages[2]);
                 form.Close();
             });
+            Assert.False(File.Exists(Path.Combine(strFolder, "range.pptx")));
             using (var pptx = PresentationDocument.Open(Path.Combine(strFolder, "False.pptx"), false))
                 Assert.Equal(Texts, pptx.PresentationPart.SlideParts.Select(s => s.Slide.InnerText));
             using (var pptx = PresentationDocument.Open(Path.Combine(strFolder, "True.pptx"), false))

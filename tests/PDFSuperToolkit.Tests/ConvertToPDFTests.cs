@@ -71,6 +71,31 @@ namespace PDFSuperToolkit.Tests
             });
         }
 
+        [Fact]
+        public void BatchGridsConvertEveryRowAfterTheLastRowIsDeleted()
+        {
+            string strFolder = TestUtil.NewFolder();
+            string[] strPdfs = new[] { "a", "b", "c" }.Select(s => TestUtil.MakePdf(Path.Combine(strFolder, s + ".pdf"), new[] { "Page " + s })).ToArray();
+            string[] strCsvs = new[] { "d", "e", "f" }.Select(s => MakeText(Path.Combine(strFolder, s + ".csv"), "Name\nHello " + s + "\n")).ToArray();
+            TestUtil.Ui(() =>
+            {
+                foreach (var (form, strFiles) in new (Form, string[])[] { (new frmConvertFromPDF(), strPdfs), (new frmConvertToPDF(), strCsvs) })
+                {
+                    form.Show();
+                    AddFiles(form, strFiles[0], strFiles[1]);
+                    var grid = TestUtil.Get<DevExpress.XtraGrid.GridControl>(form, "gridControlFile");
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    TestUtil.Click(form, "btnDeleteFile");
+                    AddFiles(form, strFiles[2]);
+                    Assert.Equal(new[] { strFiles[0], strFiles[2] }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                    TestUtil.Click(form, "btnProcess");
+                    TestUtil.WaitForWorker(form);
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { true, false, true, true, false, true }, new[] { "a.docx", "b.docx", "c.docx", "d.pdf", "e.pdf", "f.pdf" }.Select(f => File.Exists(Path.Combine(strFolder, f))));
+        }
+
         static string[] Row(Form form, int intRow)
         {
             var view = TestUtil.Get<GridView>(form, "gridViewFile");
