@@ -296,7 +296,8 @@ namespace DevExpress.XtraSplashScreen
         }
         public static void CloseDefaultWaitForm()
         {
-            mWaitForm?.Close();
+            // Disposed, not closed: under Mono, Close leaves it open while a modal dialog is shown
+            mWaitForm?.Dispose();
             mWaitForm = null;
         }
     }
