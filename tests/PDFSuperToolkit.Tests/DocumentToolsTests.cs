@@ -73,39 +73,6 @@ namespace PDFSuperToolkit.Tests
         }
 
         [Fact]
-        public void ManageBookmarksDeletesSelectedOrAll()
-        {
-            string strFolder = TestUtil.NewFolder(), strSource = TestUtil.MakePdf(Path.Combine(strFolder, "in.pdf"), new[] { "One", "Two", "Three" });
-            using (PdfDocument document = PdfReader.Open(strSource, PdfDocumentOpenMode.Modify))
-            {
-                document.Outlines.Add("Chapter 1", document.Pages[0]).Outlines.Add("Section 1.1", document.Pages[1]);
-                document.Outlines.Add("Chapter 2", document.Pages[2]);
-                document.Save(strSource);
-            }
-            TestUtil.Ui(() =>
-            {
-                var form = new frmManageBookmark();
-                form.Show();
-                var lvBookmarks = TestUtil.Get<ListView>(form, "lvBookmarks");
-                Load(form, strSource);
-                Assert.Equal(new[] { "Chapter 1 1", "    Section 1.1 2", "Chapter 2 3" }, lvBookmarks.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
-                lvBookmarks.Items[1].Selected = true;
-                TestUtil.Click(form, "btnDeleteSelected");
-                Save(form, Path.Combine(strFolder, "out.pdf"));
-                TestUtil.Click(form, "btnDeleteAll");
-                Save(form, Path.Combine(strFolder, "none.pdf"));
-            });
-            Assert.Equal(new[] { "Bookmarks Saved Successfully", "Bookmarks Saved Successfully" }, TestUtil.Messages);
-            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "out.pdf")))
-            {
-                Assert.True(document.TryGetBookmarks(out var bookmarks));
-                Assert.Equal(new[] { "Chapter 1@1", "Chapter 2@3" }, bookmarks.GetNodes().Select(n => n.Title + "@" + ((UglyToad.PdfPig.Outline.DocumentBookmarkNode)n).PageNumber));
-            }
-            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "none.pdf")))
-                Assert.False(document.TryGetBookmarks(out var bookmarks) && bookmarks.GetNodes().Any());
-        }
-
-        [Fact]
         public void ManageBookmarksLeavesAWholeOutlineWithoutTheDeletedItems()
         {
             string strFolder = TestUtil.NewFolder();
@@ -115,6 +82,8 @@ namespace PDFSuperToolkit.Tests
                 form.Show();
                 var lvBookmarks = TestUtil.Get<ListView>(form, "lvBookmarks");
                 Load(form, TestUtil.OfficePdf.Value);
+                Assert.Equal(new[] { "Chapter Alpha 1", "    Section Alpha One 1", "Chapter Bravo 2", "    Section Bravo One 2", "    Section Bravo Two 2", "Chapter Charlie 3" },
+                    lvBookmarks.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
                 lvBookmarks.Items[0].Selected = lvBookmarks.Items[4].Selected = true;
                 TestUtil.Click(form, "btnDeleteSelected");
                 Save(form, Path.Combine(strFolder, "out.pdf"));
@@ -125,7 +94,7 @@ namespace PDFSuperToolkit.Tests
             using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "out.pdf")))
             {
                 Assert.True(document.TryGetBookmarks(out var bookmarks));
-                Assert.Equal(new[] { "Chapter Bravo", "Section Bravo One", "Chapter Charlie" }, bookmarks.GetNodes().Select(n => n.Title));
+                Assert.Equal(new[] { "Chapter Bravo@2", "Section Bravo One@2", "Chapter Charlie@3" }, bookmarks.GetNodes().Select(n => n.Title + "@" + ((UglyToad.PdfPig.Outline.DocumentBookmarkNode)n).PageNumber));
                 Assert.Equal(new[] { "Section Bravo One" }, bookmarks.Roots[0].Children.Select(n => n.Title));
             }
             using (PdfDocument document = PdfReader.Open(Path.Combine(strFolder, "out.pdf"), PdfDocumentOpenMode.Import))
@@ -139,6 +108,8 @@ namespace PDFSuperToolkit.Tests
             }
             using (PdfDocument document = PdfReader.Open(Path.Combine(strFolder, "none.pdf"), PdfDocumentOpenMode.Import))
                 Assert.Null(document.Internals.Catalog.Elements["/Outlines"]);
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(strFolder, "none.pdf")))
+                Assert.False(document.TryGetBookmarks(out var bookmarks) && bookmarks.GetNodes().Any());
         }
 
         [Fact]
