@@ -125,12 +125,12 @@ namespace PDFSuperToolkit
                 {
                     int intFirst = Convert.ToInt32(entry.Groups[1].Value, 16), intLast = entry.Groups[2].Value == "" ? intFirst : Convert.ToInt32(entry.Groups[2].Value, 16);
                     string[] strTargets = Regex.Matches(entry.Groups[3].Value, @"<(\w*)>").Cast<Match>().Select(m => Hex(m.Groups[1].Value)).ToArray();
+                    bool blnArray = entry.Groups[3].Value.StartsWith("[");
                     for (int intCode = intFirst; intCode <= intLast; intCode++)
                     {
-                        // A range maps to consecutive texts (the last character counts on) or to an array of texts
-                        string strTarget = entry.Groups[3].Value.StartsWith("[") ? strTargets.ElementAtOrDefault(intCode - intFirst) : strTargets[0];
-                        if (!string.IsNullOrEmpty(strTarget) && !entry.Groups[3].Value.StartsWith("["))
-                            strTarget = strTarget.Substring(0, strTarget.Length - 1) + (char)(strTarget[strTarget.Length - 1] + intCode - intFirst);
+                        // A range maps to an array of texts, or to consecutive ones (the last character counts on)
+                        string strTarget = blnArray ? strTargets.ElementAtOrDefault(intCode - intFirst) : strTargets[0];
+                        if (!blnArray && strTarget != "") strTarget = strTarget.Remove(strTarget.Length - 1) + (char)(strTarget[strTarget.Length - 1] + intCode - intFirst);
                         if (strTarget != null) dictMap[(char)intCode] = strTarget;
                     }
                 }
