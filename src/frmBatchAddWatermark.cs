@@ -99,6 +99,9 @@ namespace PDFSuperToolkit
 
         private void btnProcess_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
+
             if (lvPDFFiles.Items.Count == 0)
             {
                 XtraMessageBox.Show("PDF Files list cannot be empty", "Invalid PDF Files", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -273,31 +273,32 @@ namespace PDFSuperToolkit {
         private bool DoConvertToWord(string strSourceFile, string strOutputFile) {
             DocSaveOptions saveOptions = new DocSaveOptions();
             saveOptions.Format = (bool)mobjParams[0] ? DocSaveOptions.DocFormat.Doc : DocSaveOptions.DocFormat.DocX;
-            new Document(strSourceFile).Save(strOutputFile, saveOptions);
+            using (Document doc = new Document(strSourceFile)) doc.Save(strOutputFile, saveOptions);
             return true;
         }
 
         private bool DoConvertToExcel(string strSourceFile, string strOutputFile) {
             ExcelSaveOptions saveOptions = new ExcelSaveOptions();
             saveOptions.Format = ExcelSaveOptions.ExcelFormat.XLS97;
-            new Document(strSourceFile).Save(strOutputFile, saveOptions);
+            using (Document doc = new Document(strSourceFile)) doc.Save(strOutputFile, saveOptions);
             return true;
         }
 
         private bool DoConvertToHtml(string strSourceFile, string strOutputFile) {
-            new Document(strSourceFile).Save(strOutputFile, new HtmlSaveOptions());
+            using (Document doc = new Document(strSourceFile)) doc.Save(strOutputFile, new HtmlSaveOptions());
             return true;
         }
 
         private bool DoConvertToImage(string strSourceFile, string strOutputPath) {
-            int intPageCount = new Document(strSourceFile).Pages.Count;
+            int intPageCount;
+            using (Document doc = new Document(strSourceFile)) intPageCount = doc.Pages.Count;
             return PDFSuper.DoRenderPDFPages(strSourceFile, "", 1, intPageCount, (int)mobjParams[5], (string)mobjParams[4], strOutputPath).Count == intPageCount;
         }
 
         private bool DoConvertToTxt(string strSourceFile, string strOutputFile) {
             TextAbsorber absorber = new TextAbsorber();
-            absorber.ExtractionOptions.FormattingMode = (bool)mobjParams[1] ? ExtractionOptions.TextFormattingMode.Pure : ExtractionOptions.TextFormattingMode.Raw;
-            absorber.Visit(new Document(strSourceFile));
+            absorber.ExtractionOptions.FormattingMode = (bool)mobjParams[1] ? ExtractionOptions.TextFormattingMode.Raw : ExtractionOptions.TextFormattingMode.Pure;
+            using (Document doc = new Document(strSourceFile)) absorber.Visit(doc);
             File.WriteAllText(strOutputFile, absorber.Text, Encoding.UTF8);
             return true;
         }
@@ -310,7 +311,7 @@ namespace PDFSuperToolkit {
             try {
                 PptxSaveOptions saveOptions = new PptxSaveOptions();
                 saveOptions.SlidesAsImages = (bool)mobjParams[2];
-                new Document(strSourceFile).Save(strPPTX, saveOptions);
+                using (Document doc = new Document(strSourceFile)) doc.Save(strPPTX, saveOptions);
                 if (strMode != "pptx") {
                     using (Process p = Process.Start(new ProcessStartInfo("soffice", "-env:UserInstallation=" + new Uri(Path.Combine(strTempFolder, "profile")).AbsoluteUri +
                         " --headless --convert-to " + strMode + " --outdir \"" + strTempFolder + "\" \"" + strPPTX + "\"") { UseShellExecute = false, CreateNoWindow = true }))

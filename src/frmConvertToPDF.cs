@@ -131,9 +131,12 @@ namespace PDFSuperToolkit
                     }
 
                     string strOutputFolder;
-                    if (chkCustomFolder.Checked)
+                    bool blnCustomFolder = false;
+                    string strCustomFolder = "";
+                    this.Invoke((MethodInvoker)delegate { blnCustomFolder = chkCustomFolder.Checked; strCustomFolder = txtOutputFolder.Text.Trim(); });
+                    if (blnCustomFolder)
                     {
-                        strOutputFolder = txtOutputFolder.Text.Trim();
+                        strOutputFolder = strCustomFolder;
                     }
                     else
                     {
@@ -375,7 +378,8 @@ namespace PDFSuperToolkit
                     gridControlFile.DataSource = ConversionFileList;
                     gridControlFile.RefreshDataSource();
 
-                    txtOutputFolder.Text = Path.GetDirectoryName(strFile);
+                    if (chkCustomFolder.Checked == false)
+                        txtOutputFolder.Text = Path.GetDirectoryName(strFile);
                     txtOutputFolder.Refresh();
                 }
             }
@@ -458,6 +462,7 @@ namespace PDFSuperToolkit
                     ConversionFileList.Clear();
                     gridControlFile.DataSource = ConversionFileList;
                     gridControlFile.RefreshDataSource();
+                    DoUpdateButtonState();
                 }
             }
             catch (Exception ex)
@@ -615,15 +620,20 @@ namespace PDFSuperToolkit
                         pdfOptions.ImageCompression = Aspose.Words.Saving.PdfImageCompression.Jpeg;
                         break;
                 }
+                if (intImageResolution > 0)
+                    pdfOptions.DownsampleOptions.Resolution = intImageResolution;
 
-                switch (cmbBookmarkType.SelectedIndex)
+                if (chkCreateBookmark.Checked == true)
                 {
-                    case 0:
-                        pdfOptions.OutlineOptions.HeadingsOutlineLevels = Convert.ToInt32(cmbBookmarkType.Text.Replace("Heading", ""));
-                        break;
-                    default:
-                        pdfOptions.OutlineOptions.HeadingsOutlineLevels = Convert.ToInt32(cmbBookmarkType.Text);
-                        break;
+                    switch (cmbBookmarkType.SelectedIndex)
+                    {
+                        case 0:
+                            pdfOptions.OutlineOptions.HeadingsOutlineLevels = Convert.ToInt32(cmbBookmarkType.Text.Replace("Heading", ""));
+                            break;
+                        default:
+                            pdfOptions.OutlineOptions.HeadingsOutlineLevels = Convert.ToInt32(cmbBookmarkType.Text);
+                            break;
+                    }
                 }
 
                 // Save output as PDF
@@ -800,7 +810,7 @@ namespace PDFSuperToolkit
                     Int32 intIndex = 0;
                     foreach (clsFileConversion objFileConversion in ConversionFileList)
                     {
-                        objFileConversion.OutputPath = Path.Combine(Path.GetDirectoryName(objFileConversion.File), Path.GetFileName(objFileConversion.File));
+                        objFileConversion.OutputPath = Path.ChangeExtension(Path.Combine(Path.GetDirectoryName(objFileConversion.File), Path.GetFileName(objFileConversion.File)), ".pdf");
                         gridViewFile.SetRowCellValue(intIndex, gridColumnOutputFile, objFileConversion.OutputPath);
                         intIndex++;
                     }
@@ -816,7 +826,7 @@ namespace PDFSuperToolkit
                         string strOutputPath = txtOutputFolder.Text.Trim();
                         if (strOutputPath.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
                             strOutputPath = strOutputPath + Path.DirectorySeparatorChar;
-                        objFileConversion.OutputPath = strOutputPath + Path.GetFileName(objFileConversion.File);
+                        objFileConversion.OutputPath = Path.ChangeExtension(strOutputPath + Path.GetFileName(objFileConversion.File), ".pdf");
                         gridViewFile.SetRowCellValue(intIndex, gridColumnOutputFile, objFileConversion.OutputPath);
                         intIndex++;
                     }

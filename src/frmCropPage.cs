@@ -96,11 +96,11 @@ namespace PDFSuperToolkit
                                 dblPageWidth - Convert.ToDouble(decMarginLeft + decMarginRight),
                                 dblPageHeight - Convert.ToDouble(decMarginTop + decMarginBottom));
                         }
-                        else { e.Result = intRetCode; return; }
+                        else { mPL.CloseFile(); e.Result = intRetCode; return; }
                     }
 
                     intRetCode = mPL.SaveFile(strOutputPDF);
-                    if (intRetCode != 0) { e.Result = intRetCode; return; }
+                    if (intRetCode != 0) { mPL.CloseFile(); e.Result = intRetCode; return; }
                    
                     intRetCode = mPL.CloseFile();
                     if (intRetCode == 0) { e.Result = 1; } else { e.Result = intRetCode; return; }
@@ -227,6 +227,9 @@ namespace PDFSuperToolkit
 
         private void btnProcess_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
+
             if (string.IsNullOrWhiteSpace(txtSourcePDFFile.Text))
             {
                 XtraMessageBox.Show("Source PDF File cannot be blank", "Invalid Source PDF File", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -136,6 +136,9 @@ namespace PDFSuperToolkit
 
         private void btnProcess_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
+
             if (lstImageFiles.Items.Count == 0)
             {
                 XtraMessageBox.Show("Image Files cannot be blank", "Invalid Image Files", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -197,6 +197,9 @@ namespace PDFSuperToolkit
 
         private void btnProcess_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
+
             if (string.IsNullOrWhiteSpace(txtSourcePDFFile.Text))
             {
                 XtraMessageBox.Show("Source PDF File cannot be blank", "Invalid Source PDF File", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -308,6 +311,7 @@ namespace PDFSuperToolkit
             this.labelControl3.Text = "Style:";
             this.cboStyle.Location = new Point(240, 218);
             this.cboStyle.Name = "cboStyle";
+            this.cboStyle.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.cboStyle.Properties.Items.AddRange(new object[] {
             "Decimal (1, 2, 3)",
             "Upper Roman (I, II, III)",

@@ -71,7 +71,7 @@ namespace PDFSuperToolkit
                     pdfTemp.Save(strTempPDFFile);
                 }
 
-                DoSaveAs(new Aspose.Pdf.Document(strTempPDFFile), strOutputFile);
+                using (Aspose.Pdf.Document doc = new Aspose.Pdf.Document(strTempPDFFile)) DoSaveAs(doc, strOutputFile);
             }
             catch (Exception ex) { mblnErrorOccurred = true; }
             finally { File.Delete(strTempPDFFile); }
@@ -156,6 +156,9 @@ namespace PDFSuperToolkit
 
         private void btnProcess_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
+
             if (string.IsNullOrWhiteSpace(txtSourcePDFFile.Text))
             {
                 XtraMessageBox.Show("Source PDF File cannot be blank", "Invalid Source PDF File", MessageBoxButtons.OK, MessageBoxIcon.Error);

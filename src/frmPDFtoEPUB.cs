@@ -43,6 +43,7 @@ namespace PDFSuperToolkit
             int intTotalPages = 1;
 
             string strTempPDFSource = "";
+            string strOutputFile = "";
 
             ReadPDFPages oReadPDFPages = null;
 
@@ -50,14 +51,18 @@ namespace PDFSuperToolkit
             {
                 oReadPDFPages = new ReadPDFPages();
 
-                strInputFile = Convert.ToString(rgPageRange.Properties.Items[rgPageRange.Properties.Items.GetItemIndexByValue("Page number range:")].Tag);
-                intPageStart = Convert.ToInt32(spePageFrom.EditValue);
-                intPageLength = Convert.ToInt32(spePageTo.EditValue) - intPageStart + 1;
-                intTotalPages = Convert.ToInt32(txtPageCount.Text);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    strInputFile = Convert.ToString(rgPageRange.Properties.Items[rgPageRange.Properties.Items.GetItemIndexByValue("Page number range:")].Tag);
+                    intPageStart = Convert.ToInt32(spePageFrom.EditValue);
+                    intPageLength = Convert.ToInt32(spePageTo.EditValue) - intPageStart + 1;
+                    intTotalPages = Convert.ToInt32(txtPageCount.Text);
+                    strOutputFile = txtOutputFile.Text;
+                });
                 if ((intPageStart == 1) && (intPageLength >= intTotalPages))
                 {
                     // Convert entire document
-                    PDFSuper.DoExternalConvertPDFtoEPUB(strInputFile, txtOutputFile.Text, this.mstrOpenPassword);
+                    PDFSuper.DoExternalConvertPDFtoEPUB(strInputFile, strOutputFile, this.mstrOpenPassword);
                 }
                 else
                 {
@@ -72,11 +77,11 @@ namespace PDFSuperToolkit
                     }
                     else
                     {
-                        PDFSuper.DoExternalConvertPDFtoEPUB(strTempPDFSource, txtOutputFile.Text, "");
+                        PDFSuper.DoExternalConvertPDFtoEPUB(strTempPDFSource, strOutputFile, "");
                         File.Delete(strTempPDFSource);
                     }
                 }
-                this.Cursor = Cursors.Default;
+                this.Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             catch (Exception ex)
             {
@@ -86,11 +91,12 @@ namespace PDFSuperToolkit
                 strMessage = strMessage.TrimEnd(("\r\n").ToCharArray());
                 XtraMessageBox.Show(strMessage, Application.ProductName + " : Information",
                                  MessageBoxButtons.OK, MessageBoxIcon.Information);
-                this.Cursor = Cursors.Default;
+                this.Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             finally
             {
                 oReadPDFPages = null;
+                if (File.Exists(strTempPDFSource)) File.Delete(strTempPDFSource);
             }
 
         }
@@ -195,6 +201,7 @@ namespace PDFSuperToolkit
                                 return (false);
                             }
                         }
+                        rgPageRange.Properties.Items[rgPageRange.Properties.Items.GetItemIndexByValue("Page number range:")].Tag = strPDFFile;
                         return (true);
 
                     case 3:     //PDF has a non empty user or owner password
@@ -222,6 +229,7 @@ namespace PDFSuperToolkit
             finally
             {
                 psi = null;
+                if (p != null) p.Dispose();
                 p = null;
             }
         }
@@ -366,6 +374,7 @@ namespace PDFSuperToolkit
             finally
             {
                 psi = null;
+                if (p != null) p.Dispose();
                 p = null;
             }
         }

@@ -61,7 +61,17 @@ namespace PDFSuperToolkit
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            Aspose.Pdf.Document doc = new Aspose.Pdf.Document(txtSourcePDFFile.Text);
+            string strSourceFile = "", strOutputFile = "";
+            int intPageRange = 0, intPageFrom = 1, intPageTo = 1;
+            this.Invoke((MethodInvoker)delegate
+            {
+                strSourceFile = txtSourcePDFFile.Text;
+                strOutputFile = txtOutputFile.Text;
+                intPageRange = rgPageRange.SelectedIndex;
+                intPageFrom = System.Convert.ToInt32(spePageFrom.EditValue);
+                intPageTo = System.Convert.ToInt32(spePageTo.EditValue);
+            });
+            Aspose.Pdf.Document doc = new Aspose.Pdf.Document(strSourceFile, mstrOpenPassword);
             Aspose.Pdf.ExcelSaveOptions eso = new Aspose.Pdf.ExcelSaveOptions();
             eso.Format = Aspose.Pdf.ExcelSaveOptions.ExcelFormat.XLS97;
             eso.MinimizeTheNumberOfWorksheets = true;
@@ -69,22 +79,25 @@ namespace PDFSuperToolkit
 
             eso.MaximumColumnWidth = 20.00;
 
-            if (rgPageRange.SelectedIndex == 0)
+            if (intPageRange == 0)
             {
-                doc.Save(txtOutputFile.Text, eso);
+                doc.Save(strOutputFile, eso);
             }
             else
             {
-                string strTempPDFFile = DoExtractPDFPagesToTempFile(txtSourcePDFFile.Text,mstrOpenPassword,System.Convert.ToInt32(spePageFrom.EditValue),System.Convert.ToInt32(spePageTo.EditValue));
+                string strTempPDFFile = (string)this.Invoke(new Func<string>(() => DoExtractPDFPagesToTempFile(strSourceFile,mstrOpenPassword,intPageFrom,intPageTo)));
                 if (strTempPDFFile == null)
                 {
+                    doc.Dispose();
                     mblnErrorOccurred = true;
                     return;
                 }
 
+                doc.Dispose();
                 doc = new Aspose.Pdf.Document(strTempPDFFile);
-                doc.Save(txtOutputFile.Text, eso);
+                doc.Save(strOutputFile, eso);
             }
+            doc.Dispose();
 
 
             MessageBox.Show("PDF to Excel has been completed.", "PDF to Excel", MessageBoxButtons.OK);
@@ -94,10 +107,18 @@ namespace PDFSuperToolkit
         private void backgroundWorker1_RunWorkerCompleted(
             object sender, RunWorkerCompletedEventArgs e)
         {
-            if (mblnErrorOccurred == false)
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, "PDF to Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (mblnErrorOccurred == false && e.Error == null)
             {
                 DialogResult = DialogResult.OK;
                 progressBar.Visible = false;
+            }
+            else
+            {
+                progressBar.Visible = false;
+                btnProcess.Enabled = true;
+                btnClose.Enabled = true;
             }
         }
 
@@ -114,7 +135,7 @@ namespace PDFSuperToolkit
             BackgroundWorker backWorkSetDefaultFolderNames = new BackgroundWorker();
             backWorkSetDefaultFolderNames.DoWork += delegate(object sender1, DoWorkEventArgs e1)
             {
-                string strFolderToExtract = txtSourcePDFFile.Text;
+                string strFolderToExtract = (string)this.Invoke(new Func<string>(() => txtSourcePDFFile.Text));
 
                 if (strFolderToExtract != string.Empty)
                 {
@@ -221,6 +242,7 @@ namespace PDFSuperToolkit
                     txtPageCount.Text = mPL.PageCount().ToString();
                     spePageFrom.EditValue = 1;
                     spePageTo.EditValue = mPL.PageCount();
+                    mPL.CloseFile();
                     break;
             }
 
@@ -248,7 +270,7 @@ namespace PDFSuperToolkit
                 txtOutputFile.Text = string.Empty;
                 progressBar.Visible = false;
                 btnProcess.Enabled = false;
-                btnClose.Enabled = false;
+                btnClose.Enabled = true;
             }
         }
 
@@ -256,6 +278,7 @@ namespace PDFSuperToolkit
         {
             if (backgroundWorker1.IsBusy != true)
             {
+                mblnErrorOccurred = false;
                 backgroundWorker1.RunWorkerAsync();
                 btnProcess.Enabled = false;
                 btnClose.Enabled = false;
@@ -281,6 +304,8 @@ namespace PDFSuperToolkit
             {
                 spePageFrom.Visible = true;
                 spePageTo.Visible = true;
+                if (txtPageCount.Text == string.Empty)
+                    return;
 
                 spePageFrom.Properties.MaxValue = System.Convert.ToInt32(txtPageCount.Text);
                 spePageFrom.Properties.MinValue = 1;
@@ -318,6 +343,8 @@ namespace PDFSuperToolkit
 
             if (mPL.UnlockKey("YOUR-PDF-LIBRARY-UNLOCK-KEY") == 0)
             {
+                frmMsg.Close();
+                frmMsg.Dispose();
                 MessageBox.Show("PDFKeyCodeKeyX generation failed", "PDFKeyCode", MessageBoxButtons.OK);
                 return null;
             }
@@ -360,6 +387,7 @@ namespace PDFSuperToolkit
             {
                 frmMsg.Close();
                 frmMsg.Dispose();
+                mPL.CloseFile();
 
                 switch (intRet)
                 {
@@ -389,6 +417,7 @@ namespace PDFSuperToolkit
 
                 frmMsg.Close();
                 frmMsg.Dispose();
+                mPL.CloseFile();
 
                 switch (intRet)
                 {

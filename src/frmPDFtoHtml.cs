@@ -83,6 +83,9 @@ namespace PDFSuperToolkit
         htmlOptions.SplitIntoPages = (rgConversionMode.SelectedIndex == 1);
         htmlOptions.CustomProgressHandler = ShowProgress;
         document.Save(txtOutputFile.Text, htmlOptions);
+        document.Dispose();
+        XtraMessageBox.Show("Document succesfully converted to HTML format.",
+          "PDF to HTML", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
       catch (Exception ex)
       {
@@ -100,8 +103,6 @@ namespace PDFSuperToolkit
       progressBar.Position = eventInfo.PageNumber;
       if (progressBar.Position >= progressBar.Properties.Maximum)
       {
-        XtraMessageBox.Show("Document succesfully converted to HTML format.",
-          "PDF to HTML", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         progressBar.Properties.Minimum = 0;
         progressBar.Position = 0;
       }

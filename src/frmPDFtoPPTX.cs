@@ -86,14 +86,16 @@ namespace PDFSuperToolkit
 
             try
             {
-                Aspose.Pdf.Document document = new Aspose.Pdf.Document(strSourceFile);
-                // Instantiate PPTX save option
-                Aspose.Pdf.PptxSaveOptions pptxOptions = new Aspose.Pdf.PptxSaveOptions();
-                pptxOptions.SlidesAsImages = blnSlidesAsImages;
+                using (Aspose.Pdf.Document document = new Aspose.Pdf.Document(strSourceFile))
+                {
+                    // Instantiate PPTX save option
+                    Aspose.Pdf.PptxSaveOptions pptxOptions = new Aspose.Pdf.PptxSaveOptions();
+                    pptxOptions.SlidesAsImages = blnSlidesAsImages;
 
-                //Save the PDF as PPTX
-                pptxOptions.CustomProgressHandler = ShowProgress;
-                document.Save(strOutputFile, pptxOptions);
+                    //Save the PDF as PPTX
+                    pptxOptions.CustomProgressHandler = ShowProgress;
+                    document.Save(strOutputFile, pptxOptions);
+                }
 
                 if (worker.CancellationPending)
                     e.Cancel = true;
@@ -212,7 +214,7 @@ namespace PDFSuperToolkit
                     isProtected = (mPL.IsFileProtected() == 1);
                     if (isProtected)
                     {
-                        if ((intOpenFileResult != 0) && (strPassword != ""))
+                        if (intOpenFileResult != 0)
                         {
                             XtraMessageBox.Show(String.Concat(mPL.GetLastErrorString(), "(", intOpenFileResult.ToString(), ")"), Properties.Resources.strPDFTitle);
                             blnReturn = false;
@@ -224,6 +226,7 @@ namespace PDFSuperToolkit
                     }
 
                     this.txtPageCount.Text = mPL.GetPageCount().ToString();
+                    mPL.CloseFile();
                 }
             }
             catch (Exception ex)
@@ -387,6 +390,7 @@ namespace PDFSuperToolkit
             if (objPDF.GetLastError() != 0)
             {
                 XtraMessageBox.Show(objPDF.GetLastErrorString(), Properties.Resources.strPDFTitle);
+                objPDF.CloseFile();
                 return "";
             }
 
@@ -397,6 +401,7 @@ namespace PDFSuperToolkit
                 if (objPDF.GetLastError() != 0)
                 {
                     XtraMessageBox.Show(objPDF.GetLastErrorString(), Properties.Resources.strPDFTitle);
+                    objPDF.CloseFile();
                     return "";
                 }
             }
@@ -407,6 +412,7 @@ namespace PDFSuperToolkit
                 if (objPDF.GetLastError() != 0)
                 {
                     XtraMessageBox.Show(objPDF.GetLastErrorString(), Properties.Resources.strPDFTitle);
+                    objPDF.CloseFile();
                     return "";
                 }
             }
@@ -417,6 +423,7 @@ namespace PDFSuperToolkit
             if (objPDF.GetLastError() != 0)
             {
                 XtraMessageBox.Show(objPDF.GetLastErrorString(), Properties.Resources.strPDFTitle);
+                objPDF.CloseFile();
                 return "";
             }
 

@@ -53,10 +53,10 @@ namespace PDFSuperToolkit {
             // 
             // rgPageRange
             // 
-            rgPageRange.EditValue = true;
+            rgPageRange.EditValue = 0;
             rgPageRange.Location = new global::System.Drawing.Point(12, 164);
             rgPageRange.Name = "rgPageRange";
-            rgPageRange.Properties.Items.AddRange(new global::DevExpress.XtraEditors.Controls.RadioGroupItem[] { new global::DevExpress.XtraEditors.Controls.RadioGroupItem('\0', "Convert All Pages"), new global::DevExpress.XtraEditors.Controls.RadioGroupItem('\0', "Convert Only Given Page Numbers") });
+            rgPageRange.Properties.Items.AddRange(new global::DevExpress.XtraEditors.Controls.RadioGroupItem[] { new global::DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Convert All Pages"), new global::DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Convert Only Given Page Numbers") });
             rgPageRange.Properties.Orientation = global::System.Windows.Forms.Orientation.Vertical;
             rgPageRange.Size = new global::System.Drawing.Size(411, 39);
             rgPageRange.TabIndex = 3;

@@ -28,6 +28,7 @@ namespace PDFSuperToolkit {
         #region InitializeBackgroundWorker
         private void InitializeBackgroundWorker() {
             backgroundWorker1 = new BackgroundWorker();
+            backgroundWorker1.WorkerSupportsCancellation = true;
 
             backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
 
@@ -37,7 +38,7 @@ namespace PDFSuperToolkit {
 
         #region backgroundWorker1_DoWork
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) {
-            if (txtOutputFile.Text.Substring(txtOutputFile.Text.Length - 1, 1) == ".") {
+            if (txtOutputFile.Text.Length == 0 || txtOutputFile.Text.Substring(txtOutputFile.Text.Length - 1, 1) == ".") {
                 System.Windows.Forms.MessageBox.Show("Invalid output file name. Please type a valid filename", "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 mblnErrorOccurred = true;
             } else {
@@ -48,21 +49,11 @@ namespace PDFSuperToolkit {
 
                         Document pdfDocument = new Document();
                         pdfDocument.ProcessParagraphs = true;
-                        pdfDocument = new Document(System.IO.File.Open(documentPath, FileMode.Open)); 
+                        pdfDocument = new Document(documentPath);
 
                         TextAbsorber absorber = new TextAbsorber();
 
                         if (chkWithoutFormatting.Checked)
-                        {
-                            absorber.ExtractionOptions.FormattingMode = ExtractionOptions.TextFormattingMode.Pure;
-                            absorber.Visit(pdfDocument);
-                            string extractedText = absorber.Text;
-                            StreamWriter outputFile;
-                            outputFile = new StreamWriter(txtOutputFile.Text, false, Encoding.UTF8);
-                            outputFile.WriteLine(extractedText);
-                            outputFile.Close();
-                        }
-                        else
                         {
                             absorber.ExtractionOptions.FormattingMode = ExtractionOptions.TextFormattingMode.Raw;
                             absorber.Visit(pdfDocument);
@@ -72,7 +63,18 @@ namespace PDFSuperToolkit {
                             outputFile.WriteLine(extractedText);
                             outputFile.Close();
                         }
+                        else
+                        {
+                            absorber.ExtractionOptions.FormattingMode = ExtractionOptions.TextFormattingMode.Pure;
+                            absorber.Visit(pdfDocument);
+                            string extractedText = absorber.Text;
+                            StreamWriter outputFile;
+                            outputFile = new StreamWriter(txtOutputFile.Text, false, Encoding.UTF8);
+                            outputFile.WriteLine(extractedText);
+                            outputFile.Close();
+                        }
                         
+                        pdfDocument.Dispose();
                         absorber.TextSearchOptions.LimitedSearch = true;
                         absorber.TextSearchOptions.Rectangle = new Aspose.Pdf.Rectangle(100, 200, 100, 200);
                         if (documentPath != txtSourcePDFFile.Text) File.Delete(documentPath);
@@ -89,7 +91,9 @@ namespace PDFSuperToolkit {
 
         #region backgroundWorker1_RunWorkerCompleted
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            if (mblnErrorOccurred == false) {
+            if (e.Error != null) {
+                System.Windows.Forms.MessageBox.Show(e.Error.Message, "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            } else if (mblnErrorOccurred == false) {
                 if (System.Windows.Forms.MessageBox.Show("Operation successfully completed.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK) {
                     if (System.Windows.Forms.MessageBox.Show("Do you want to view the output file [" + txtOutputFile.Text + "]?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         WinAPI.OpenInShell(txtOutputFile.Text);
@@ -150,6 +154,7 @@ namespace PDFSuperToolkit {
                 spePageTo.Value = pdfDocument.Pages.Count;
                 spePageTo.Properties.MinValue = 1;
                 spePageTo.Properties.MaxValue = pdfDocument.Pages.Count;
+                pdfDocument.Dispose();
 
                 return true;
         }

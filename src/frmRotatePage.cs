@@ -66,10 +66,21 @@ namespace PDFSuperToolkit
         {
             mstrOpenPassword = "";
 
-            string strSourcePDFFile = txtSourcePDFFile.Text;
+            string strSourcePDFFile = "", strOutputFolder = "";
+            decimal decPageFrom = 1, decPageTo = 1;
+            int intPageRange = 0, intRotateAngle = 0;
+            this.Invoke((MethodInvoker)delegate
+            {
+                strSourcePDFFile = txtSourcePDFFile.Text;
+                strOutputFolder = txtOutputFile.Text;
+                decPageFrom = spePageFrom.Value;
+                decPageTo = spePageTo.Value;
+                intPageRange = rgPageRange.SelectedIndex;
+                intRotateAngle = System.Convert.ToInt32(rgRotateAngle.EditValue);
+            });
             if (m_blnSearchSubFoldersForPDFFiles == false)
             {
-                if (DoCheckPasswordAndGetPageCount(strSourcePDFFile, mstrOpenPassword) == false)
+                if ((bool)this.Invoke(new Func<bool>(() => DoCheckPasswordAndGetPageCount(strSourcePDFFile, mstrOpenPassword))) == false)
                 {
                     FileInfo fi = new FileInfo(strSourcePDFFile);
                     if (DevExpress.XtraEditors.XtraMessageBox.Show(
@@ -83,11 +94,11 @@ namespace PDFSuperToolkit
                     return;
                 }
 
-                int intPageCount = System.Convert.ToInt32(txtPageCount.Text);
-                int intPageFrom = System.Convert.ToInt32(spePageFrom.Value);
-                int intPageTo = System.Convert.ToInt32(spePageTo.Value);
+                int intPageCount = mPL.GetPageCount();
+                int intPageFrom = System.Convert.ToInt32(decPageFrom);
+                int intPageTo = System.Convert.ToInt32(decPageTo);
 
-                if (rgPageRange.SelectedIndex == 0)
+                if (intPageRange == 0)
                 {
                     intPageFrom = 1;
                     intPageTo = intPageCount;
@@ -95,9 +106,9 @@ namespace PDFSuperToolkit
 
                 if (intPageFrom > intPageCount || intPageTo > intPageCount)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this,
+                    this.Invoke((MethodInvoker)delegate { DevExpress.XtraEditors.XtraMessageBox.Show(this,
                         "The page number you specified is greater than total page count (" + intPageCount + ").",
-                        "Debenu PDF Library", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        "Debenu PDF Library", MessageBoxButtons.OK, MessageBoxIcon.Information); });
                     return;
                 }
 
@@ -105,13 +116,13 @@ namespace PDFSuperToolkit
                 intErrorCode = mPL.LoadFromFile(strSourcePDFFile, mstrOpenPassword);
                 if (intErrorCode != 0)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this,
+                    this.Invoke((MethodInvoker)delegate { DevExpress.XtraEditors.XtraMessageBox.Show(this,
                         GetDebenuPDFLibraryDLLErrorMessage(intErrorCode), "Debenu PDF Library",
-                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBoxButtons.OK, MessageBoxIcon.Information); });
                     return;
                 }
 
-                int iPageRotation = System.Convert.ToInt32(rgRotateAngle.EditValue);
+                int iPageRotation = intRotateAngle;
                 for (int i = intPageFrom; i <= intPageTo; ++i)
                 {
                     mPL.SetPageRotation(i, iPageRotation);
@@ -120,9 +131,9 @@ namespace PDFSuperToolkit
                 intErrorCode = mPL.SaveToFile(sfdSaveAsPDF.FileName);
                 if (intErrorCode != 0)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this,
+                    this.Invoke((MethodInvoker)delegate { DevExpress.XtraEditors.XtraMessageBox.Show(this,
                         GetDebenuPDFLibraryDLLErrorMessage(intErrorCode), "Debenu PDF Library",
-                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBoxButtons.OK, MessageBoxIcon.Information); });
                     return;
                 }
 
@@ -136,12 +147,12 @@ namespace PDFSuperToolkit
             }
             else
             {
-                int intPageFrom = System.Convert.ToInt32(spePageFrom.Value);
-                int intPageTo = System.Convert.ToInt32(spePageTo.Value);
+                int intPageFrom = System.Convert.ToInt32(decPageFrom);
+                int intPageTo = System.Convert.ToInt32(decPageTo);
                 List<string> lstPDFFiles = FileUtil.GetAllFiles(strSourcePDFFile, true, "*.pdf");
                 foreach (string strPDFFile in lstPDFFiles)
                 {
-                    if (DoCheckPasswordAndGetPageCount(strPDFFile, mstrOpenPassword) == false)
+                    if ((bool)this.Invoke(new Func<bool>(() => DoCheckPasswordAndGetPageCount(strPDFFile, mstrOpenPassword))) == false)
                     {
                         FileInfo fi = new FileInfo(strPDFFile);
                         if (DevExpress.XtraEditors.XtraMessageBox.Show(
@@ -155,8 +166,8 @@ namespace PDFSuperToolkit
                         return;
                     }
 
-                    int intPageCount = System.Convert.ToInt32(txtPageCount.Text);
-                    if (rgPageRange.SelectedIndex == 0)
+                    int intPageCount = mPL.GetPageCount();
+                    if (intPageRange == 0)
                     {
                         intPageFrom = 1;
                         intPageTo = intPageCount;
@@ -174,13 +185,13 @@ namespace PDFSuperToolkit
                         return;
                     }
 
-                    int iPageRotation = System.Convert.ToInt32(rgRotateAngle.EditValue);
+                    int iPageRotation = intRotateAngle;
                     for (int i = intPageFrom; i <= intPageTo; ++i)
                     {
                         mPL.SetPageRotation(i, iPageRotation);
                     }
 
-                    string strDebenuJBIG2File = Path.Combine(txtOutputFile.Text, Path.GetFileName(strPDFFile));
+                    string strDebenuJBIG2File = Path.Combine(strOutputFolder, Path.GetFileName(strPDFFile));
                     if (m_blnOverrideExistingFile == true)
                     {
                         if (System.IO.File.Exists(strDebenuJBIG2File))
@@ -198,7 +209,7 @@ namespace PDFSuperToolkit
 
                 if (m_blnOpenTargetFolderWhenFinished == true)
                 {
-                    WinAPI.ShowInExplorer(txtOutputFile.Text);
+                    WinAPI.ShowInExplorer(strOutputFolder);
                 }
 
                 mblnSucceeded = true;
@@ -226,7 +237,7 @@ namespace PDFSuperToolkit
                     "Your document has been saved to " + sfdSaveAsPDF.FileName, m_prdtInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            if (mblnErrorOccurred == true)
+            if (mblnErrorOccurred == true || e.Error != null)
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this,
                     "Unexpected error occurred during processing, please try again", m_prdtInfo.ProductName,

@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Words (not available here): opens a document and saves it as PDF through LibreOffice headless.
-// Honoured: ImageCompression (Jpeg = JPEG, Auto = lossless), HeadingsOutlineLevels > 0 = bookmarks from headings.
+// Honoured: ImageCompression (Jpeg = JPEG, Auto = lossless), HeadingsOutlineLevels > 0 = bookmarks from headings,
+// DownsampleOptions.Resolution > 0 = images reduced to at most that many dpi.
 // Not honoured: the number of heading levels (LibreOffice exports every outline level).
 using System;
 using System.Diagnostics;
@@ -72,7 +73,8 @@ namespace Aspose.Words
         public void Save(string strFile, Saving.PdfSaveOptions options)
         {
             SOffice.ToPdf(mstrFile, strFile, "writer_pdf_Export", SOffice.Option("UseLosslessCompression", options.ImageCompression != Saving.PdfImageCompression.Jpeg)
-                + "," + SOffice.Option("ExportBookmarks", options.OutlineOptions.HeadingsOutlineLevels > 0));
+                + "," + SOffice.Option("ExportBookmarks", options.OutlineOptions.HeadingsOutlineLevels > 0)
+                + (options.DownsampleOptions.Resolution > 0 ? "," + SOffice.Option("ReduceImageResolution", true) + ",\"MaxImageResolution\":{\"type\":\"long\",\"value\":\"" + options.DownsampleOptions.Resolution + "\"}" : ""));
         }
     }
 }
@@ -90,5 +92,11 @@ namespace Aspose.Words.Saving
     {
         public PdfImageCompression ImageCompression { get; set; }
         public OutlineOptions OutlineOptions { get; } = new OutlineOptions();
+        public DownsampleOptions DownsampleOptions { get; } = new DownsampleOptions();
+    }
+
+    public class DownsampleOptions
+    {
+        public int Resolution { get; set; }
     }
 }

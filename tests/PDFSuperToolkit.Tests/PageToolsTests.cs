@@ -118,6 +118,7 @@ namespace PDFSuperToolkit.Tests
         {
             var form = new frmRotatePage();
             Forms.Add(form);
+            form.Show();
             TestUtil.Get<TextEdit>(form, "txtSourcePDFFile").Text = strSource;
             TestUtil.Get<TextEdit>(form, "txtOutputFile").Text = strOutput;
             TestUtil.Get<RadioGroup>(form, "rgRotateAngle").EditValue = intAngle;

@@ -10,7 +10,7 @@ using UglyToad.PdfPig.Core;
 
 namespace Aspose.Pdf
 {
-    public class Document
+    public class Document : IDisposable
     {
         byte[] mData;
         string mstrPassword = "";
@@ -43,6 +43,8 @@ namespace Aspose.Pdf
         {
             options.Save(this, strOutputFile);
         }
+
+        public void Dispose() { mData = null; }
 
         internal T Read<T>(Func<PdfDocument, T> func)
         {
