@@ -67,12 +67,12 @@ namespace PDFSuperToolkit
                 else
                 {
                     // Convert the selected page range to epub
-                    strTempPDFSource = DoExtractPDFPagesToTempFile(strInputFile, this.mstrOpenPassword, intPageStart, intPageStart + intPageLength - 1);
+                    strTempPDFSource = (string)this.Invoke(new Func<string>(() => DoExtractPDFPagesToTempFile(strInputFile, this.mstrOpenPassword, intPageStart, intPageStart + intPageLength - 1)));
                     if (strTempPDFSource == "")
                     {
                         if (PDFSuper.FileAccessIsUnrestricted())
-                            XtraMessageBox.Show(LocRM.GetString("Err_FailedToExtractPagesFromPDF"), 
-                                                Application.ProductName + " : Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            this.Invoke((MethodInvoker)delegate { XtraMessageBox.Show(LocRM.GetString("Err_FailedToExtractPagesFromPDF"), 
+                                                Application.ProductName + " : Information", MessageBoxButtons.OK, MessageBoxIcon.Information); });
                         mblnErrorOccurred = true;
                     }
                     else
@@ -89,8 +89,8 @@ namespace PDFSuperToolkit
                 string strMessage = ex.Message;
                 strMessage = strMessage.TrimStart(("\r\n").ToCharArray());
                 strMessage = strMessage.TrimEnd(("\r\n").ToCharArray());
-                XtraMessageBox.Show(strMessage, Application.ProductName + " : Information",
-                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.Invoke((MethodInvoker)delegate { XtraMessageBox.Show(strMessage, Application.ProductName + " : Information",
+                                 MessageBoxButtons.OK, MessageBoxIcon.Information); });
                 this.Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
             }
             finally

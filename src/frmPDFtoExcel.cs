@@ -100,7 +100,7 @@ namespace PDFSuperToolkit
             doc.Dispose();
 
 
-            MessageBox.Show("PDF to Excel has been completed.", "PDF to Excel", MessageBoxButtons.OK);
+            this.Invoke((MethodInvoker)delegate { MessageBox.Show("PDF to Excel has been completed.", "PDF to Excel", MessageBoxButtons.OK); });
 
         }
 

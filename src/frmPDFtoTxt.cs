@@ -39,7 +39,7 @@ namespace PDFSuperToolkit {
         #region backgroundWorker1_DoWork
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) {
             if (txtOutputFile.Text.Length == 0 || txtOutputFile.Text.Substring(txtOutputFile.Text.Length - 1, 1) == ".") {
-                System.Windows.Forms.MessageBox.Show("Invalid output file name. Please type a valid filename", "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show("Invalid output file name. Please type a valid filename", "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning); });
                 mblnErrorOccurred = true;
             } else {
                 try {
@@ -80,7 +80,7 @@ namespace PDFSuperToolkit {
                         if (documentPath != txtSourcePDFFile.Text) File.Delete(documentPath);
                     }
                 } catch (Exception ex) {
-                    System.Windows.Forms.MessageBox.Show(ex.Message, "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(ex.Message, "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning); });
                     mblnErrorOccurred = true;
                 }
             }

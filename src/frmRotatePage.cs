@@ -83,10 +83,10 @@ namespace PDFSuperToolkit
                 if ((bool)this.Invoke(new Func<bool>(() => DoCheckPasswordAndGetPageCount(strSourcePDFFile, mstrOpenPassword))) == false)
                 {
                     FileInfo fi = new FileInfo(strSourcePDFFile);
-                    if (DevExpress.XtraEditors.XtraMessageBox.Show(
+                    if ((DialogResult)this.Invoke(new Func<DialogResult>(() => DevExpress.XtraEditors.XtraMessageBox.Show(
                         fi.Name + " is password protected, " + m_prdtInfo.ProductName + " is unable to " +
                         "process this file. Do you want to continue to process the other files?", m_prdtInfo.ProductName,
-                        MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Question))) == DialogResult.Yes)
                     {
                         return;
                     }
@@ -155,10 +155,10 @@ namespace PDFSuperToolkit
                     if ((bool)this.Invoke(new Func<bool>(() => DoCheckPasswordAndGetPageCount(strPDFFile, mstrOpenPassword))) == false)
                     {
                         FileInfo fi = new FileInfo(strPDFFile);
-                        if (DevExpress.XtraEditors.XtraMessageBox.Show(
+                        if ((DialogResult)this.Invoke(new Func<DialogResult>(() => DevExpress.XtraEditors.XtraMessageBox.Show(
                             fi.Name + " is password protected, " + m_prdtInfo.ProductName + " is unable to " +
                             "process this file. Do you want to continue to process the other files?", m_prdtInfo.ProductName,
-                            MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question))) == DialogResult.Yes)
                         {
                             continue;
                         }

@@ -27,7 +27,7 @@ namespace PDFSuperToolkit.Tests
                 TestUtil.Get<SpinEdit>(f, "spePageFrom").Value = intPageFrom;
                 TestUtil.Get<SpinEdit>(f, "spePageTo").Value = intPageTo;
             }
-            TestUtil.Click(f, "btnProcess");
+            TestUtil.ClickProcessTwice(f);
             TestUtil.WaitForWorker(f);
         }
 

@@ -47,8 +47,20 @@ namespace PDFSuperToolkit.Tests
                 SetText(form, "txtOutputFile", Path.Combine(strFolder, "range.txt"));
                 RunWorker(form, 2000);
                 Assert.Equal(new[] { "Operation successfully completed.", "Operation successfully completed." }, TestUtil.Messages);
+                string strReversed = TestUtil.MakeReversedPdf(Path.Combine(strFolder, "reversed.pdf"));
+                Assert.True((bool)TestUtil.Call(form, "DoCheckPasswordAndGetPageCount", strReversed, ""));
+                SetText(form, "txtSourcePDFFile", strReversed);
+                TestUtil.Get<DevExpress.XtraEditors.RadioGroup>(form, "rgPageRange").SelectedIndex = 0;
+                foreach (bool blnWithoutFormatting in new[] { false, true })
+                {
+                    TestUtil.Get<DevExpress.XtraEditors.CheckEdit>(form, "chkWithoutFormatting").Checked = blnWithoutFormatting;
+                    SetText(form, "txtOutputFile", Path.Combine(strFolder, blnWithoutFormatting + ".txt"));
+                    RunWorker(form, 2000);
+                }
                 form.Close();
             });
+            Assert.Equal("Hello World", File.ReadAllText(Path.Combine(strFolder, "False.txt")).Trim());
+            Assert.Equal("WorldHello", File.ReadAllText(Path.Combine(strFolder, "True.txt")).Trim());
             Assert.Equal(Texts, File.ReadAllLines(Path.Combine(strFolder, "all.txt")).Where(l => l != ""));
             Assert.Equal(Texts.Skip(1), File.ReadAllLines(Path.Combine(strFolder, "range.txt")).Where(l => l != ""));
             Assert.Equal(Texts, TestUtil.PageTexts(strSource));
@@ -66,7 +78,9 @@ namespace PDFSuperToolkit.Tests
                 SetText(form, "txtSourcePDFFile", strSource);
                 SetText(form, "txtOutputFile", Path.Combine(strFolder, "out."));
                 RunWorker(form, 2000);
-                Assert.Equal(new[] { "Invalid output file name. Please type a valid filename" }, TestUtil.Messages);
+                SetText(form, "txtOutputFile", "");
+                RunWorker(form, 2000);
+                Assert.Equal(new[] { "Invalid output file name. Please type a valid filename", "Invalid output file name. Please type a valid filename" }, TestUtil.Messages);
                 form.Close();
             });
             Assert.Equal(new[] { "in.pdf" }, Directory.GetFiles(strFolder).Select(Path.GetFileName));
@@ -88,12 +102,34 @@ namespace PDFSuperToolkit.Tests
                 TestUtil.WaitForWorker(form);
                 Assert.Contains("PDF to Excel has been completed.", TestUtil.Messages);
                 form.Close();
+
+                form = new frmPDFtoExcel();
+                form.Show();
+                SetText(form, "txtSourcePDFFile", Path.Combine(strFolder, "missing.pdf"));
+                SetText(form, "txtOutputFile", Path.Combine(strFolder, "missing.xls"));
+                TestUtil.Click(form, "btnProcess");
+                TestUtil.WaitForWorker(form);
+                Assert.Contains(TestUtil.Messages, m => m.Contains("missing.pdf"));
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.True(TestUtil.Get<Control>(form, "btnProcess").Enabled && TestUtil.Get<Control>(form, "btnClose").Enabled);
+                form.Close();
+
+                form = new frmPDFtoExcel();
+                form.Show();
+                typeof(frmPDFtoExcel).GetField("mstrOpenPassword", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, "user");
+                SetText(form, "txtSourcePDFFile", TestUtil.MakePdf(Path.Combine(strFolder, "protected.pdf"), Texts, "user", "owner"));
+                SetText(form, "txtOutputFile", Path.Combine(strFolder, "protected.xls"));
+                TestUtil.Click(form, "btnProcess");
+                TestUtil.WaitForWorker(form);
+                form.Close();
             });
-            using (var stream = File.OpenRead(strOutput))
-            {
-                var sheet = new HSSFWorkbook(stream).GetSheetAt(0);
-                Assert.Equal(Texts, Enumerable.Range(0, sheet.PhysicalNumberOfRows).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
-            }
+            Assert.False(File.Exists(Path.Combine(strFolder, "missing.xls")));
+            foreach (string strFile in new[] { strOutput, Path.Combine(strFolder, "protected.xls") })
+                using (var stream = File.OpenRead(strFile))
+                {
+                    var sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+                    Assert.Equal(Texts, Enumerable.Range(0, sheet.PhysicalNumberOfRows).Select(r => sheet.GetRow(r).GetCell(0).StringCellValue));
+                }
         }
 
         [Fact]
@@ -133,6 +169,7 @@ namespace PDFSuperToolkit.Tests
             {
                 var excel = new frmPDFtoExcel();
                 excel.Show();
+                TestUtil.Get<DevExpress.XtraEditors.RadioGroup>(excel, "rgPageRange").SelectedIndex = 1;
                 TestUtil.OnDialog = dialog =>
                 {
                     ((frmOpenPDFDocument)dialog).txtSourceFile.Text = strSource;
@@ -247,7 +284,20 @@ namespace PDFSuperToolkit.Tests
                 TestUtil.WaitForWorker(form);
                 Assert.Contains("Debenu app dll unlock failed", TestUtil.Messages);
                 form.Close();
+
+                form = new frmPDFtoEPUB();
+                form.Show();
+                string strOwnerOnly = TestUtil.MakePdf(Path.Combine(strFolder, "owneronly.pdf"), Texts, "", "owner");
+                SetText(form, "txtSourcePDFFile", strOwnerOnly);
+                Assert.True((bool)TestUtil.Call(form, "DoCheckPasswordAndGetPageCount", strOwnerOnly, "owner"));
+                TestUtil.Call(form, "rgPageRange_SelectedIndexChanged", null, EventArgs.Empty);
+                SetText(form, "txtOutputFile", Path.Combine(strFolder, "owner.epub"));
+                RunWorker(form, null);
+                Assert.StartsWith("Process complete.", TestUtil.Messages.Last());
+                form.Close();
             });
+            using (var zip = ZipFile.OpenRead(Path.Combine(strFolder, "owner.epub")))
+                Assert.Contains("<p>" + Texts[2] + "</p>", new StreamReader(zip.GetEntry("OEBPS/page3.xhtml").Open()).ReadToEnd());
             Assert.False(File.Exists(Path.Combine(strFolder, "range.epub")));
             PDFSuper.DoExternalConvertPDFtoEPUB(strProtected, Path.Combine(strFolder, "protected.epub"), "user");
             using (var zip = ZipFile.OpenRead(Path.Combine(strFolder, "protected.epub")))

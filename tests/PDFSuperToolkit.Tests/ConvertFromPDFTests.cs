@@ -68,7 +68,8 @@ namespace PDFSuperToolkit.Tests
         public void ConvertsToHtmlTextAndPowerPointBesideSource()
         {
             string strFolder = TestUtil.NewFolder();
-            string[] strFiles = new[] { "h", "t", "p" }.Select(s => TestUtil.MakePdf(Path.Combine(strFolder, s + ".pdf"), new[] { "Echo " + s, "Foxtrot" })).ToArray();
+            string[] strFiles = new[] { "h", "t", "p" }.Select(s => TestUtil.MakePdf(Path.Combine(strFolder, s + ".pdf"), new[] { "Echo " + s, "Foxtrot" }))
+                .Concat(new[] { TestUtil.MakeReversedPdf(Path.Combine(strFolder, "r.pdf")) }).ToArray();
             TestUtil.Ui(() =>
             {
                 var f = new frmConvertFromPDF();
@@ -78,13 +79,16 @@ namespace PDFSuperToolkit.Tests
                 grid.Rows[0].Cells[1].Value = "HTML";
                 grid.Rows[1].Cells[1].Value = "Text";
                 grid.Rows[2].Cells[1].Value = "PowerPoint";
+                grid.Rows[3].Cells[1].Value = "Text";
                 TestUtil.Get<RadioGroup>(f, "rgConversionMode").SelectedIndex = 2;
+                TestUtil.Get<CheckEdit>(f, "chkWithoutFormatting").Checked = true;
                 Process(f);
-                Assert.Equal(new[] { "Done", "Done", "Done" }, Column(f, 3));
+                Assert.Equal(new[] { "Done", "Done", "Done", "Done" }, Column(f, 3));
                 f.Close();
             });
             Assert.Contains("<p>Echo h</p>", File.ReadAllText(Path.Combine(strFolder, "h.html")));
             Assert.Equal(new[] { "Echo t", "Foxtrot" }, File.ReadAllLines(Path.Combine(strFolder, "t.txt")).Where(l => l != "").ToArray());
+            Assert.Equal("WorldHello", File.ReadAllText(Path.Combine(strFolder, "r.txt")).Trim());
             using (var ppsx = PresentationDocument.Open(Path.Combine(strFolder, "p.ppsx"), false))
                 Assert.Equal(2, ppsx.PresentationPart.SlideParts.Count());
         }

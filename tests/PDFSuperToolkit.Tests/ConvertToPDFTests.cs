@@ -72,6 +72,45 @@ namespace PDFSuperToolkit.Tests
         }
 
         [Fact]
+        public void WordBookmarksAndImageResolutionFollowTheirOptions()
+        {
+            string strOdt = Path.Combine(TestUtil.NewFolder(), "report.odt");
+            string strPng;
+            using (var bitmap = new System.Drawing.Bitmap(600, 600))
+            using (var ms = new MemoryStream())
+            {
+                bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                strPng = System.Convert.ToBase64String(ms.ToArray());
+            }
+            File.WriteAllText(strOdt, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" " +
+                "xmlns:draw=\"urn:oasis:names:tc:opendocument:xmlns:drawing:1.0\" xmlns:svg=\"urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0\" office:version=\"1.2\" office:mimetype=\"application/vnd.oasis.opendocument.text\">" +
+                "<office:body><office:text><text:h text:outline-level=\"1\">Heading One</text:h><text:p><draw:frame text:anchor-type=\"as-char\" svg:width=\"5cm\" svg:height=\"5cm\"><draw:image><office:binary-data>" +
+                strPng + "</office:binary-data></draw:image></draw:frame></text:p></office:text></office:body></office:document>");
+            var widths = new System.Collections.Generic.List<int>();
+            TestUtil.Ui(() =>
+            {
+                var form = new frmConvertToPDF();
+                form.Show();
+                AddFiles(form, strOdt);
+                foreach (bool blnOptions in new[] { false, true })
+                {
+                    TestUtil.Get<CheckEdit>(form, "chkCreateBookmark").Checked = blnOptions;
+                    TestUtil.Get<ComboBoxEdit>(form, "cmbImageCompressWord").SelectedIndex = blnOptions ? 1 : 0;
+                    TestUtil.Click(form, "btnProcess");
+                    TestUtil.WaitForWorker(form);
+                    using (var pdf = UglyToad.PdfPig.PdfDocument.Open(Path.ChangeExtension(strOdt, ".pdf")))
+                    {
+                        Assert.Equal(blnOptions, pdf.TryGetBookmarks(out _));
+                        widths.Add(pdf.GetPage(1).GetImages().Single().WidthInSamples);
+                    }
+                }
+                form.Close();
+            });
+            Assert.InRange(widths[0], 300, 600);
+            Assert.InRange(widths[1], 150, 160);
+        }
+
+        [Fact]
         public void BatchGridsConvertEveryRowAfterTheLastRowIsDeleted()
         {
             string strFolder = TestUtil.NewFolder();

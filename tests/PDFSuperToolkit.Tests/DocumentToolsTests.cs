@@ -27,7 +27,7 @@ namespace PDFSuperToolkit.Tests
         static void Save(XtraForm form, string strOutput)
         {
             TestUtil.Get<TextEdit>(form, "txtOutputFile").Text = strOutput;
-            TestUtil.Click(form, "btnProcess");
+            TestUtil.ClickProcessTwice(form);
             TestUtil.WaitForWorker(form);
         }
 

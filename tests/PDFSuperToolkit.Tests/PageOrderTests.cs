@@ -22,7 +22,7 @@ namespace PDFSuperToolkit.Tests
         {
             if (strPassword != null)
                 TestUtil.OnDialog = f => { ((frmOpenPassword)f).txtConfirmPassword.Text = strPassword; f.DialogResult = DialogResult.OK; };
-            TestUtil.Click(form, "btnProcess");
+            TestUtil.ClickProcessTwice(form);
             TestUtil.WaitForWorker(form);
         }
 

@@ -32,7 +32,7 @@ namespace PDFSuperToolkit.Tests
 
         static void Process(Form form)
         {
-            TestUtil.Click(form, "btnProcess");
+            TestUtil.ClickProcessTwice(form);
             TestUtil.WaitForWorker(form);
         }
 

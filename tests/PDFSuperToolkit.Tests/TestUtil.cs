@@ -119,6 +119,14 @@ namespace PDFSuperToolkit.Tests
             catch (TargetInvocationException ex) { ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
         }
 
+        /// <summary>Clicks Process; once its worker runs, clicks it again as an impatient user would (that click must be ignored).</summary>
+        public static void ClickProcessTwice(object form)
+        {
+            Click(form, "btnProcess");
+            if (Get<System.ComponentModel.BackgroundWorker>(form, "backgroundWorker1").IsBusy)
+                Click(form, "btnProcess");
+        }
+
         /// <summary>Clicks the named button of the form.</summary>
         public static void Click(object form, string strButton)
         {
@@ -148,6 +156,21 @@ namespace PDFSuperToolkit.Tests
                 {
                     document.SecuritySettings.UserPassword = strUserPassword;
                     document.SecuritySettings.OwnerPassword = strOwnerPassword ?? strUserPassword;
+                }
+                document.Save(strFile);
+            }
+            return strFile;
+        }
+
+        /// <summary>A one-page PDF that draws "World" first and then "Hello" left of it on the same line.</summary>
+        public static string MakeReversedPdf(string strFile)
+        {
+            using (var document = new PdfSharp.Pdf.PdfDocument())
+            {
+                using (XGraphics gfx = XGraphics.FromPdfPage(document.AddPage()))
+                {
+                    gfx.DrawString("World", new XFont("Arial", 14), XBrushes.Black, new XPoint(200, 100));
+                    gfx.DrawString("Hello", new XFont("Arial", 14), XBrushes.Black, new XPoint(72, 100));
                 }
                 document.Save(strFile);
             }

@@ -21,7 +21,7 @@ namespace PDFSuperToolkit.Tests
         static void Run(XtraForm form, string strOutputField, string strOutput)
         {
             TestUtil.Get<TextEdit>(form, strOutputField).Text = strOutput;
-            TestUtil.Click(form, "btnProcess");
+            TestUtil.ClickProcessTwice(form);
             TestUtil.WaitForWorker(form);
         }
 
