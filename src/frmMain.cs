@@ -345,6 +345,7 @@ namespace PDFSuperToolkit
         {
             var form = new frmAbout();
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -381,138 +382,161 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmMergePDF();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementSplitPDF_Click(object sender, EventArgs e)
         {
             var frmClass = new frmSplitPDF();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementInsertPage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmInsertPage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementDeletePage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmDeletePage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementRotatePage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmRotatePage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementRearrangePage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmRearrangePage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementExtractImage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmExtractImage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementReplaceText_Click(object sender, EventArgs e)
         {
             var frmClass = new frmReplaceText();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementReplaceImage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmReplaceImage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementModifyProperties_Click(object sender, EventArgs e)
         {
             var frmClass = new frmModifyProperties();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoWord_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDF2WORD();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoExcel_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDFtoExcel();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoHTML_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDFtoHtml();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoPPTX_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDFtoPPTX();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoTxt_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDFtoTxt();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoEPUB_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDFtoEPUB();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoXML_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDF2XML();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementPDFtoImage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmPDF2Image();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementImagestoPDF_Click(object sender, EventArgs e)
         {
             var frmClass = new frmImages2PDF();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementAddWatermark_Click(object sender, EventArgs e)
         {
             var frmClass = new frmAddWatermark();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementManageAttachment_Click(object sender, EventArgs e)
         {
             var frmClass = new frmManageAttachment();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementDeleteBookmark_Click(object sender, EventArgs e)
         {
             var frmClass = new frmManageBookmark();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementOptimize_Click(object sender, EventArgs e)
         {
             var frmClass = new frmOptimize();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -522,6 +546,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmCropPage();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -531,6 +556,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmAddPageNumber();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -540,6 +566,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmEncrypt();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -549,6 +576,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmDecrypt();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -558,6 +586,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmChangePassword();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -567,6 +596,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmSecurityInformation();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -576,12 +606,14 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmDigitalSignature();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         private void accordionControlElementLabelPage_Click(object sender, EventArgs e)
         {
             var frmClass = new frmLabelPagesUsingPDFToHTML();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -633,6 +665,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmConvertFromPDF();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -642,6 +675,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmConvertToPDF();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         /// <summary>
@@ -651,6 +685,7 @@ namespace PDFSuperToolkit
         {
             var frmClass = new frmBatchAddWatermark();
             frmClass.ShowDialog();
+            frmClass.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -38,12 +38,23 @@ namespace PDFSuperToolkit {
 
         #region backgroundWorker1_DoWork
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) {
-            if (txtOutputFile.Text.Length == 0 || txtOutputFile.Text.Substring(txtOutputFile.Text.Length - 1, 1) == ".") {
+            string strSourceFile = "", strOutputFile = "";
+            int intPageRange = 0, intPageFrom = 1, intPageTo = 1;
+            bool blnWithoutFormatting = false;
+            this.Invoke((MethodInvoker)delegate {
+                strSourceFile = txtSourcePDFFile.Text;
+                strOutputFile = txtOutputFile.Text;
+                intPageRange = rgPageRange.SelectedIndex;
+                intPageFrom = Convert.ToInt32(spePageFrom.Value);
+                intPageTo = Convert.ToInt32(spePageTo.Value);
+                blnWithoutFormatting = chkWithoutFormatting.Checked;
+            });
+            if (strOutputFile.Length == 0 || strOutputFile.Substring(strOutputFile.Length - 1, 1) == ".") {
                 this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show("Invalid output file name. Please type a valid filename", "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning); });
                 mblnErrorOccurred = true;
             } else {
                 try {
-                    string documentPath = rgPageRange.SelectedIndex == 0 ? txtSourcePDFFile.Text : DoExtractPDFPagesToTempFile(txtSourcePDFFile.Text, mstrOpenPassword, Convert.ToInt32(spePageFrom.Value), Convert.ToInt32(spePageTo.Value));
+                    string documentPath = intPageRange == 0 ? strSourceFile : (string)this.Invoke(new Func<string>(() => DoExtractPDFPagesToTempFile(strSourceFile, mstrOpenPassword, intPageFrom, intPageTo)));
                     mblnErrorOccurred = documentPath == null;
                     if (documentPath != null) {
 
@@ -53,13 +64,13 @@ namespace PDFSuperToolkit {
 
                         TextAbsorber absorber = new TextAbsorber();
 
-                        if (chkWithoutFormatting.Checked)
+                        if (blnWithoutFormatting)
                         {
                             absorber.ExtractionOptions.FormattingMode = ExtractionOptions.TextFormattingMode.Raw;
                             absorber.Visit(pdfDocument);
                             string extractedText = absorber.Text;
                             StreamWriter outputFile;
-                            outputFile = new StreamWriter(txtOutputFile.Text, false, Encoding.UTF8);
+                            outputFile = new StreamWriter(strOutputFile, false, Encoding.UTF8);
                             outputFile.WriteLine(extractedText);
                             outputFile.Close();
                         }
@@ -69,7 +80,7 @@ namespace PDFSuperToolkit {
                             absorber.Visit(pdfDocument);
                             string extractedText = absorber.Text;
                             StreamWriter outputFile;
-                            outputFile = new StreamWriter(txtOutputFile.Text, false, Encoding.UTF8);
+                            outputFile = new StreamWriter(strOutputFile, false, Encoding.UTF8);
                             outputFile.WriteLine(extractedText);
                             outputFile.Close();
                         }
@@ -77,7 +88,7 @@ namespace PDFSuperToolkit {
                         pdfDocument.Dispose();
                         absorber.TextSearchOptions.LimitedSearch = true;
                         absorber.TextSearchOptions.Rectangle = new Aspose.Pdf.Rectangle(100, 200, 100, 200);
-                        if (documentPath != txtSourcePDFFile.Text) File.Delete(documentPath);
+                        if (documentPath != strSourceFile) File.Delete(documentPath);
                     }
                 } catch (Exception ex) {
                     this.Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(ex.Message, "Convert PDF to Text", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning); });
