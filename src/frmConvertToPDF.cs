@@ -214,8 +214,8 @@ namespace PDFSuperToolkit
             catch (Exception ex)
             {
                 mblnErrorOccurred = true;
-                MessageBox.Show("Error@frmConvertToPDF_backgroundWorker1: " + ex.Message, "ERROR"
-                                        , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show("Error@frmConvertToPDF_backgroundWorker1: " + ex.Message, "ERROR"
+                                        , MessageBoxButtons.OK, MessageBoxIcon.Error); });
             }
         }
 
@@ -643,9 +643,9 @@ namespace PDFSuperToolkit
             }
             catch (Exception ex)
             {
-                MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
                                         , "ERROR"
-                                        , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        , MessageBoxButtons.OK, MessageBoxIcon.Error); });
             }
             finally
             {
@@ -697,9 +697,9 @@ namespace PDFSuperToolkit
             }
             catch (Exception ex)
             {
-                MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
                                         , "Error"
-                                        , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        , MessageBoxButtons.OK, MessageBoxIcon.Error); });
             }
             finally
             {
@@ -744,9 +744,9 @@ namespace PDFSuperToolkit
             }
             catch (Exception ex)
             {
-                MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
                                         , "Error"
-                                        , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        , MessageBoxButtons.OK, MessageBoxIcon.Error); });
             }
             finally
             {
@@ -783,9 +783,9 @@ namespace PDFSuperToolkit
             }
             catch (Exception ex)
             {
-                MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show("ERROR@frmConvertToPDF_backgroundWorker1: " + ex.Message
                                         , "Error"
-                                        , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        , MessageBoxButtons.OK, MessageBoxIcon.Error); });
             }
             finally
             {
