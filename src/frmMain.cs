@@ -165,8 +165,7 @@ namespace PDFSuperToolkit
                         if (i == 0)
                             continue;
                         string[] strField = strRecord[i].Trim().Split(new[] { globals.FIELD_SEPARATOR }, StringSplitOptions.None);
-                        int intField;
-                        if (strField.Length < 4 || !Int32.TryParse(strField[0], out intField) || !Int32.TryParse(strField[1], out intField) || !Int32.TryParse(strField[2], out intField))
+                        if (strField.Length < 4 || !Int32.TryParse(strField[0], out _) || !Int32.TryParse(strField[1], out _) || !Int32.TryParse(strField[2], out _))
                             continue;
                         /// Check if the record is flagged as the latest version
                         if (strField[3].ToUpper() == "Y")
