@@ -45,12 +45,8 @@ namespace PDFSuperToolkit
             string strTempPDFSource = "";
             string strOutputFile = "";
 
-            ReadPDFPages oReadPDFPages = null;
-
             try
             {
-                oReadPDFPages = new ReadPDFPages();
-
                 this.Invoke((MethodInvoker)delegate
                 {
                     strInputFile = Convert.ToString(rgPageRange.Properties.Items[rgPageRange.Properties.Items.GetItemIndexByValue("Page number range:")].Tag);
@@ -95,7 +91,6 @@ namespace PDFSuperToolkit
             }
             finally
             {
-                oReadPDFPages = null;
                 if (File.Exists(strTempPDFSource)) File.Delete(strTempPDFSource);
             }
 
@@ -128,14 +123,14 @@ namespace PDFSuperToolkit
         {
             string strPDFFile = "";
             string strOpenPassword = "";
-            OpenFileDialog openFDFPassword = new OpenFileDialog();
+            OpenFileDialog pdfOpenDlg = new OpenFileDialog();
 
-            openFDFPassword.Filter = "PDF files (*.pdf)|*.pdf";
-            openFDFPassword.FileName = txtSourcePDFFile.Text;
-            if (openFDFPassword.ShowDialog() == DialogResult.Cancel)
+            pdfOpenDlg.Filter = "PDF files (*.pdf)|*.pdf";
+            pdfOpenDlg.FileName = txtSourcePDFFile.Text;
+            if (pdfOpenDlg.ShowDialog() == DialogResult.Cancel)
                 return;
 
-            strPDFFile = openFDFPassword.FileName;
+            strPDFFile = pdfOpenDlg.FileName;
             txtSourcePDFFile.Text = strPDFFile;
 
             if (!DoCheckPasswordAndGetPageCount(strPDFFile, strOpenPassword))
@@ -237,14 +232,14 @@ namespace PDFSuperToolkit
 
         private void btnBrowseOutputFile_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveFDFPasswords = new SaveFileDialog();
+            SaveFileDialog epubSaveDlg = new SaveFileDialog();
 
-            saveFDFPasswords.Filter = "EPUB files (*.epub)|*.epub";
-            saveFDFPasswords.FileName = txtOutputFile.Text;
-            if (saveFDFPasswords.ShowDialog() == DialogResult.Cancel)
+            epubSaveDlg.Filter = "EPUB files (*.epub)|*.epub";
+            epubSaveDlg.FileName = txtOutputFile.Text;
+            if (epubSaveDlg.ShowDialog() == DialogResult.Cancel)
                 return;
 
-            txtOutputFile.Text = saveFDFPasswords.FileName;
+            txtOutputFile.Text = epubSaveDlg.FileName;
         }
 
         private void btnProcess_Click(object sender, EventArgs e)

@@ -1,6 +1,0 @@
-namespace PDFSuperToolkit
-{
-    public class ReadPDFPages
-    {
-    }
-}
