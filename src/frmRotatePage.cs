@@ -122,10 +122,9 @@ namespace PDFSuperToolkit
                     return;
                 }
 
-                int iPageRotation = intRotateAngle;
                 for (int i = intPageFrom; i <= intPageTo; ++i)
                 {
-                    mPL.SetPageRotation(i, iPageRotation);
+                    mPL.SetPageRotation(i, intRotateAngle);
                 }
 
                 intErrorCode = mPL.SaveToFile(sfdSaveAsPDF.FileName);
@@ -185,22 +184,21 @@ namespace PDFSuperToolkit
                         return;
                     }
 
-                    int iPageRotation = intRotateAngle;
                     for (int i = intPageFrom; i <= intPageTo; ++i)
                     {
-                        mPL.SetPageRotation(i, iPageRotation);
+                        mPL.SetPageRotation(i, intRotateAngle);
                     }
 
-                    string strDebenuJBIG2File = Path.Combine(strOutputFolder, Path.GetFileName(strPDFFile));
+                    string strOutputPDFFile = Path.Combine(strOutputFolder, Path.GetFileName(strPDFFile));
                     if (m_blnOverrideExistingFile == true)
                     {
-                        if (System.IO.File.Exists(strDebenuJBIG2File))
+                        if (System.IO.File.Exists(strOutputPDFFile))
                         {
-                            System.IO.File.Delete(strDebenuJBIG2File);
+                            System.IO.File.Delete(strOutputPDFFile);
                         }
                     }
 
-                    intErrorCode = mPL.SaveToFile(strDebenuJBIG2File);
+                    intErrorCode = mPL.SaveToFile(strOutputPDFFile);
                     if (intErrorCode != 0)
                     {
                         return;
