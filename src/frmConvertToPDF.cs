@@ -552,12 +552,12 @@ namespace PDFSuperToolkit
 
         private void btnBrowseOutputFolder_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog saveFileDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            System.Windows.Forms.FolderBrowserDialog folderDlg = new System.Windows.Forms.FolderBrowserDialog();
             try
             {
-                if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
+                if (folderDlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    txtOutputFolder.Text = saveFileDialog1.SelectedPath;
+                    txtOutputFolder.Text = folderDlg.SelectedPath;
                     DoUpdateOutputPath();
                 }
             }
@@ -770,14 +770,14 @@ namespace PDFSuperToolkit
                 backgroundWorker1.ReportProgress(0);
 
                 // Load the PPTX
-                Aspose.Slides.Presentation wb = new Aspose.Slides.Presentation(strSourceFile);
+                Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(strSourceFile);
 
                 Aspose.Slides.Export.PdfOptions pdfOptions = new Aspose.Slides.Export.PdfOptions();
 
                 pdfOptions.ShowHiddenSlides = chkShowHiddenSlides.Checked;
 
                 // Save output as PDF
-                wb.Save(strOutputFile, Aspose.Slides.Export.SaveFormat.Pdf, pdfOptions);
+                presentation.Save(strOutputFile, Aspose.Slides.Export.SaveFormat.Pdf, pdfOptions);
 
                 functionReturnValue = true;
             }
