@@ -198,7 +198,7 @@ namespace PDFSuperToolkit
             }
             else
             {
-                int intResult = EncryptedOrEncrypDocumentCheck(mPL.LastErrorCode());
+                int intResult = CheckIfEncryptedOrPasswordProtected(mPL.LastErrorCode());
 
                 if (intResult == 2) { XtraMessageBox.Show("File is encrypted and you cannot access the page count.", "File Encrypted", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 
@@ -288,7 +288,7 @@ namespace PDFSuperToolkit
 
         private int CheckIfPasswordProtected(int intErrorCode) { return intErrorCode == 149 || intErrorCode == 150 ? 1 : 0; }
 
-        private int EncryptedOrEncrypDocumentCheck(int intErrorCode) { return intErrorCode == 149 ? 2 : CheckIfPasswordProtected(intErrorCode); }
+        private int CheckIfEncryptedOrPasswordProtected(int intErrorCode) { return intErrorCode == 149 ? 2 : CheckIfPasswordProtected(intErrorCode); }
 
         protected override void Dispose(bool disposing)
         {
