@@ -53,7 +53,7 @@ namespace PDFSuperToolkit
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementManageAttachment;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemDocument;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemPage;
-        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementDeleteBookmark;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementManageBookmark;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementAddWatermark;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementModifyProperties;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlElementOptimize;
@@ -237,7 +237,7 @@ namespace PDFSuperToolkit
             InitializeBackgroundWorker();
 
             /// Check if there is an new update 
-            if (globals.blnCheckUpdateAtStart.ToUpper() == "Y" && !this.backgroundWorker1.IsBusy)
+            if (globals.strCheckUpdateAtStart.ToUpper() == "Y" && !this.backgroundWorker1.IsBusy)
                 this.backgroundWorker1.RunWorkerAsync();
 
             HideSkins(new string[] { "Blue", "Caramel", "The Asphalt World", "VS2010" });
@@ -524,7 +524,7 @@ namespace PDFSuperToolkit
             frmClass.Dispose();
         }
 
-        private void accordionControlElementDeleteBookmark_Click(object sender, EventArgs e)
+        private void accordionControlElementManageBookmark_Click(object sender, EventArgs e)
         {
             var frmClass = new frmManageBookmark();
             frmClass.ShowDialog();
@@ -725,7 +725,7 @@ namespace PDFSuperToolkit
             this.accordionControlElementSplitPDF = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlElementInsertPage = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlElementManageAttachment = new DevExpress.XtraBars.Navigation.AccordionControlElement();
-            this.accordionControlElementDeleteBookmark = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlElementManageBookmark = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlElementAddWatermark = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlElementModifyProperties = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlElementOptimize = new DevExpress.XtraBars.Navigation.AccordionControlElement();
@@ -932,7 +932,7 @@ namespace PDFSuperToolkit
             this.accordionControlElementSplitPDF,
             this.accordionControlElementInsertPage,
             this.accordionControlElementManageAttachment,
-            this.accordionControlElementDeleteBookmark,
+            this.accordionControlElementManageBookmark,
             this.accordionControlElementAddWatermark,
             this.accordionControlElementModifyProperties,
             this.accordionControlElementOptimize,
@@ -971,12 +971,12 @@ namespace PDFSuperToolkit
             this.accordionControlElementManageAttachment.Text = "Manage Attachments";
             this.accordionControlElementManageAttachment.Click += new System.EventHandler(this.accordionControlElementManageAttachment_Click);
             // 
-            // accordionControlElementDeleteBookmark
+            // accordionControlElementManageBookmark
             // 
-            this.accordionControlElementDeleteBookmark.Name = "accordionControlElementDeleteBookmark";
-            this.accordionControlElementDeleteBookmark.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
-            this.accordionControlElementDeleteBookmark.Text = "Manage Bookmarks";
-            this.accordionControlElementDeleteBookmark.Click += new System.EventHandler(this.accordionControlElementDeleteBookmark_Click);
+            this.accordionControlElementManageBookmark.Name = "accordionControlElementManageBookmark";
+            this.accordionControlElementManageBookmark.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.accordionControlElementManageBookmark.Text = "Manage Bookmarks";
+            this.accordionControlElementManageBookmark.Click += new System.EventHandler(this.accordionControlElementManageBookmark_Click);
             // 
             // accordionControlElementAddWatermark
             // 

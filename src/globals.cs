@@ -15,7 +15,7 @@ namespace PDFSuperToolkit
 
         public static string strBusinessWebsite = Properties.Settings.Default.BusinessWebsite;
         public static string strSoftwareUpdateFileSource = Properties.Settings.Default.SoftwareUpdateFileSource;
-        public static string blnCheckUpdateAtStart = "N";
+        public static string strCheckUpdateAtStart = "N";
         public static bool blnRibbonMode = false;
         public static int intSkinOption = 0;
         public static string strSkinName = "DevExpress Style";
@@ -28,7 +28,7 @@ namespace PDFSuperToolkit
         {
             strBusinessWebsite = Properties.Settings.Default.BusinessWebsite;
             strSoftwareUpdateFileSource = Properties.Settings.Default.SoftwareUpdateFileSource;
-            blnCheckUpdateAtStart = Convert.ToString(Registry.GetValue(REGISTRY_KEY, "CheckUpdateAtStart", null)) == "Y" ? "Y" : "N";
+            strCheckUpdateAtStart = Convert.ToString(Registry.GetValue(REGISTRY_KEY, "CheckUpdateAtStart", null)) == "Y" ? "Y" : "N";
             intSkinOption = Convert.ToInt32(Registry.GetValue(REGISTRY_KEY, "SkinOption", 0) ?? 0);
             strSkinName = Convert.ToString(Registry.GetValue(REGISTRY_KEY, "SkinName", null) ?? strSkinName);
         }
@@ -39,8 +39,8 @@ namespace PDFSuperToolkit
         public static void SaveRegistryEntry(string strCheckUpdateAtStart, bool blnSaveSkin)
         {
             if (strCheckUpdateAtStart != null)
-                blnCheckUpdateAtStart = strCheckUpdateAtStart;
-            Registry.SetValue(REGISTRY_KEY, "CheckUpdateAtStart", blnCheckUpdateAtStart);
+                globals.strCheckUpdateAtStart = strCheckUpdateAtStart;
+            Registry.SetValue(REGISTRY_KEY, "CheckUpdateAtStart", globals.strCheckUpdateAtStart);
             if (blnSaveSkin)
             {
                 strSkinName = DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName;
