@@ -364,7 +364,7 @@ namespace PDFSuperToolkit
 
             this.mPL.UnlockKey(Program.REG_USER_NAME, Program.REG_KEY);
 
-            int result = this.mPL.OpenFile(strPDFFile);
+            this.mPL.OpenFile(strPDFFile);
             blnIsProtected = (this.mPL.IsFileProtected() == 1);
 
             return blnIsProtected;

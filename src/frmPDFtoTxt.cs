@@ -58,9 +58,7 @@ namespace PDFSuperToolkit {
                     mblnErrorOccurred = documentPath == null;
                     if (documentPath != null) {
 
-                        Document pdfDocument = new Document();
-                        pdfDocument.ProcessParagraphs = true;
-                        pdfDocument = new Document(documentPath);
+                        Document pdfDocument = new Document(documentPath);
 
                         TextAbsorber absorber = new TextAbsorber();
 

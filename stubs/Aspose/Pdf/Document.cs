@@ -15,10 +15,8 @@ namespace Aspose.Pdf
         byte[] mData;
         string mstrPassword = "";
 
-        public bool ProcessParagraphs { get; set; }
         public PageCollection Pages { get; } = new PageCollection();
 
-        public Document() { }
         public Document(string strFileName, string strPassword = "") : this(File.ReadAllBytes(strFileName), strPassword) { }
         public Document(Stream stream) : this(ReadStream(stream), "") { }
 
