@@ -27,7 +27,7 @@ namespace PDFSuperToolkit
 			Cursor.Current = Cursors.WaitCursor;
 
 			int intErrorCode = mPL.LoadFromFile(strPDFFile, strPassword);
-			if (intErrorCode == 150)
+			if (intErrorCode == (int)Constants.kDPL_UserPasswordRequired)
 			{
 				frmPasswordObtain frmPO = new frmPasswordObtain();
 				frmPO.strPDFFile = strPDFFile;
@@ -48,7 +48,7 @@ namespace PDFSuperToolkit
 				mPL.CloseFile();
 				bReturn = true;
 			}
-			else if (intErrorCode != 150)
+			else if (intErrorCode != (int)Constants.kDPL_UserPasswordRequired)
 			{
 				XtraMessageBox.Show("Unable to open the file: " + mPL.GetErrorText(intErrorCode), "Error: Get Page Count", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
